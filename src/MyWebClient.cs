@@ -1,0 +1,28 @@
+using System;
+using System.Net;
+public class MyWebClient : WebClient
+{
+    private int timeout = 6000;
+    public int Timeout
+    {
+        get
+        {
+            return timeout;
+        }
+        set
+        {
+            if (value <= 0)
+                timeout = 6000;
+            else
+                timeout = value;
+        }
+    }
+
+    protected override WebRequest GetWebRequest(Uri address)
+    {
+        HttpWebRequest wr = (HttpWebRequest)base.GetWebRequest(address);
+        wr.Timeout = 1000 * Timeout;
+        wr.ReadWriteTimeout = 1000 * Timeout;
+        return wr;
+    }
+}

@@ -1,0 +1,64 @@
+using System;
+using System.Data.OleDb;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace WebRebateProgram
+{
+    public class admin_addadmin : System.Web.UI.Page
+    {
+        protected HtmlInputText adminuser;
+        protected HtmlInputPassword adminpass;
+        protected HtmlInputPassword adminrepass;
+        protected ListBox ListBox1;
+        protected HtmlInputSubmit Submit1;
+        protected HtmlInputSubmit Submit2;
+        protected HtmlForm form1;
+        private Conn Fill = new Conn();
+        private List Files = new List();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack)
+            {
+                if (Request.Cookies["AdminName"] == null)
+                {
+                    Jscript.Url("admin_login.aspx");
+                }
+                else
+                {
+                    Files.Listadmin(ListBox1, "admin", "name*compet*", "*");
+                }
+            }
+        }
+
+        protected void Submit1_ServerClick(object sender, EventArgs e)
+        {
+            string userlename = Clean.Encode(adminuser.Value.ToString());
+            string password = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("" + Clean.Encode(adminpass.Value).ToString() + "", "MD5");
+            Fill.ConnOpen();
+            Fill.comm = new OleDbCommand("insert into [admin](name,compet) values(?,?)", Fill.conn);
+            Fill.comm.Parameters.AddWithValue("@name", userlename);
+            Fill.comm.Parameters.AddWithValue("@compet", password);
+            Fill.comm.ExecuteNonQuery();
+            Fill.ConnClose();
+            Jscript.Alert("");
+            Jscript.Url("" + Request.Url.AbsoluteUri + "");
+        }
+        protected void Submit2_ServerClick(object sender, EventArgs e)
+        {
+            if (ListBox1.SelectedValue == "")
+            {
+                Jscript.Url("" + Request.Url.AbsoluteUri + "");
+                return;
+            }
+            int file = System.Convert.ToInt32(ListBox1.SelectedValue.ToString());
+            Fill.Cmd("delete from [admin] where id=" + file + "");
+            Jscript.Alert("ɾɹ");
+            Jscript.Url("" + Request.Url.AbsoluteUri + "");
+        }
+    }
+}

@@ -1,0 +1,141 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using Qian81.Span;
+using System.IO;
+using System.Text;
+using System.Xml;
+
+public partial class admin_url : System.Web.UI.Page
+{
+    Text text=new Text();
+    
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (!Page.IsPostBack)
+        {
+            if (Request.Cookies["qian81"] == null)
+            {
+                Jscript.Url("../index.aspx");
+            }
+            else
+            {
+                url.Value = Publicconfig.url;
+                this.list.Value= Publicconfig.list;
+                this.news.Value = Publicconfig.news;
+                this.listproduct.Value= Publicconfig.listproduct;
+                this.product.Value= Publicconfig.product;
+                this.outshop.Value = Publicconfig.outshop;
+                this.outproduct.Value= Publicconfig.outproduct;
+              
+                Hidden1.Value = text.Textpath("../web.config");
+
+            }
+            Submit1.Attributes.Add("onclick", "return confirm('确定修改吗？');");
+        }
+    }
+    protected void Submit1_ServerClick(object sender, EventArgs e)
+    {
+        string savepath;
+        savepath = Server.MapPath("../web.config");
+        StreamWriter sw = new StreamWriter(savepath, false, Encoding.Default);
+
+        Hidden1.Value =Hidden1.Value.Replace("" +Publicconfig.url, "" + url.Value);
+
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.list, "/" + this.list.Value);
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.news, "/" + news.Value);
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.listproduct, "/" + this.listproduct.Value);
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.product, "/" + this.product.Value);
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.outshop, "/" + this.outshop.Value);
+        Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.outproduct, "/" + this.outproduct.Value);
+
+        Hidden1.Value = Hidden1.Value.Replace("" + Publicconfig.url+ "/#qian81#.data", "" + url.Value + "/_qian81_.data");
+
+
+        sw.Write(Hidden1.Value);
+        sw.Close();
+
+
+        string xmlFile = Server.MapPath("/bin/publicconfig.config");
+        XmlDocument xmlDoc = new XmlDocument();
+
+        xmlDoc.Load(xmlFile);
+        XmlNodeList j = xmlDoc.DocumentElement.ChildNodes;
+        foreach (XmlElement j1 in j)
+        {
+            if (j1.Name.ToLower() == "add")
+            {
+                XmlNodeList k = j1.ChildNodes;
+                if (k.Count > 0)
+                {
+                    
+                    foreach (XmlElement k1 in k)
+                    {
+                        string j2 = k1.Attributes["key"].InnerXml;
+
+                        switch (j2)
+                        {
+                            case "url":
+                                {
+                                    k1.Attributes["value"].Value = url.Value;
+                                    break;
+
+                                }
+
+
+                            case "list":
+                                {
+                                    k1.Attributes["value"].Value = this.list.Value;
+                                    break;
+
+                                }
+                            case "news":
+                                {
+                                    k1.Attributes["value"].Value = news.Value;
+                                    break;
+
+                                }
+
+                            case "listproduct":
+                                {
+                                    k1.Attributes["value"].Value = this.listproduct.Value;
+                                    break;
+
+                                }
+                            case "product":
+                                {
+                                    k1.Attributes["value"].Value = this.product.Value;
+                                    break;
+
+                                }
+                            case "outshop":
+                                {
+                                    k1.Attributes["value"].Value = this.outshop.Value;
+                                    break;
+
+                                }
+                            case "outproduct":
+                                {
+                                    k1.Attributes["value"].Value = this.outproduct.Value;
+                                    break;
+
+                                }
+
+                        }
+
+                        
+                        
+
+                    }
+                }
+            }
+        }
+
+        xmlDoc.Save(xmlFile);
+        Jscript.Url("" + Request.Url.AbsoluteUri + "");
+    }
+}
