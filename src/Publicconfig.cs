@@ -24,6 +24,8 @@ public class Publicconfig
     public static int apipage = Convert.ToInt32(ConfigurationManager.ConnectionStrings["apipage"].ConnectionString.ToString());
     public static int apicount = Convert.ToInt32(ConfigurationManager.ConnectionStrings["apicount"].ConnectionString.ToString());
     public static int approle = Convert.ToInt32(ConfigurationManager.ConnectionStrings["approle"].ConnectionString.ToString());
+    public static string apipath = ConfigurationManager.ConnectionStrings["apipath"].ConnectionString.ToString();
+    public static string listwidth = ConfigurationManager.ConnectionStrings["listwidth"].ConnectionString.ToString();
     public string GetContent(string str, string start, string last, int n)
     {
         if (str.ToLower().IndexOf(start.ToLower()) >= 0)

@@ -10,8 +10,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Configuration;
-using Translation;
-using common;
 using System.Net;
 using System.Drawing;
 using System.Drawing.Drawing2D;

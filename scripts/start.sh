@@ -1,0 +1,51 @@
+#!/usr/bin/env bash
+# Starts the site: the stubs server, Mono's FastCGI server and nginx in front, on $SITE_ADDR:80.
+# Usage: scripts/start.sh [web root]   (default: src/ of this checkout; build it first)
+# SITE_ADDR (default 127.0.0.1) and SITE_RUN (default /tmp/site-$SITE_ADDR, for pids, sockets
+# and logs) let several copies run side by side; scripts/stop.sh stops the one they name.
+set -e
+here=$(cd "$(dirname "$0")/.." && pwd)
+root=$(cd "${1:-$here/src}" && pwd)
+addr=${SITE_ADDR:-127.0.0.1}
+run=${SITE_RUN:-/tmp/site-$addr}
+mkdir -p "$run"
+
+# The database: the file that the "data" connection string names, made from the schema when missing.
+db="$root$(grep -o 'name="data" connectionString="[^"]*"' "$root/web.config" | sed 's/.*connectionString="//;s/"$//')"
+[ -f "$db" ] || sqlite3 "$db" < "$root/data/schema.sql"
+
+export MONO_IOMAP=all
+export http_proxy=http://$addr:8000/
+fastcgi-mono-server4 /applications=/:"$root" /socket=unix:"$run/fcgi.sock" /logfile="$run/fcgi.log" /loglevels=Standard >"$run/mono.out" 2>&1 &
+echo $! > "$run/mono.pid"
+
+cat > "$run/nginx.conf" <<CONF
+user root;
+pid $run/nginx.pid;
+error_log $run/error.log;
+events {}
+http {
+  access_log $run/access.log;
+  client_body_temp_path $run;
+  client_max_body_size 20m;
+  server {
+    listen $addr:80;
+    root $root;
+    location / {
+      fastcgi_pass unix:$run/fcgi.sock;
+      fastcgi_index default.aspx;
+      include /etc/nginx/fastcgi_params;
+      fastcgi_param PATH_INFO "";
+      fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+    }
+  }
+}
+CONF
+nginx -c "$run/nginx.conf"
+
+# Ready once the home page answers (the first request compiles the pages).
+for i in $(seq 1 120); do
+  curl -sf -o /dev/null -m 60 "http://$addr/html/message.aspx" && break
+  sleep 1
+done
+echo "site at http://$addr/default.aspx"

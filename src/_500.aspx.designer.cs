@@ -1,0 +1,4 @@
+public partial class _500
+{
+    protected Qian81.Span.Span message;
+}

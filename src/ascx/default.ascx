@@ -1,0 +1,2 @@
+<%@ Control Language="C#" Inherits="ascx_default" %>
+<qian81:Span ID="dinfo" runat="server" />
