@@ -4,8 +4,9 @@
 set -e
 here=$(cd "$(dirname "$0")/.." && pwd)
 cd "$here"
-dotnet build site.csproj -nologo -v q
-dotnet build tests/SiteTests.csproj -nologo -v q
+# (flock: several copies may run at once on one machine, each on its own SITE_ADDR)
+flock /tmp/site-build.lock dotnet build site.csproj -nologo -v q
+flock /tmp/site-build.lock dotnet build tests/SiteTests.csproj -nologo -v q
 scratch=$(mktemp -d /tmp/site-test.XXXXXX)
 cp -r src "$scratch/root"
 rm -f "$scratch/root/data/"*.data
