@@ -14,9 +14,21 @@ mkdir -p "$run"
 db="$root$(grep -o 'name="data" connectionString="[^"]*"' "$root/web.config" | sed 's/.*connectionString="//;s/"$//')"
 [ -f "$db" ] || sqlite3 "$db" < "$root/data/schema.sql"
 
+python3 "$here/stubs/topserver.py" "$addr" >"$run/topserver.out" 2>&1 &
+echo $! > "$run/topserver.pid"
+
 export MONO_IOMAP=all
 export http_proxy=http://$addr:8000/
-fastcgi-mono-server4 /applications=/:"$root" /socket=unix:"$run/fcgi.sock" /logfile="$run/fcgi.log" /loglevels=Standard >"$run/mono.out" 2>&1 &
+# WinRAR for the backup page: its stand-in, registered where Mono keeps Registry.ClassesRoot.
+export MONO_REGISTRY_PATH=$run/registry
+mkdir -p "$run/registry/ClassesRoot/winrar.zip/shell/cmd/command"
+echo "<values><value name=\"\" type=\"string\">&quot;$here/stubs/winrar.py&quot; &quot;%1&quot;</value></values>" >"$run/registry/ClassesRoot/winrar.zip/shell/cmd/command/values.xml"
+# Its folder Backup/, and "Backup\" (the page's working directory for it, with a trailing backslash) linked to it.
+mkdir -p "$root/Backup" && ln -sfn Backup "$root/Backup\\"
+# The folder of product pages that siteseo.aspx lists (no page writes it, git keeps no empty folder).
+mkdir -p "$root/product"
+# SITE_FAKETIME (a FAKETIME setting of libfaketime, e.g. "@2024-01-01 08:50:00 x20") runs Mono under that clock.
+${SITE_FAKETIME:+env FAKETIME="$SITE_FAKETIME" FAKETIME_DONT_FAKE_MONOTONIC=1 LD_PRELOAD=/usr/lib/$(uname -m)-linux-gnu/faketime/libfaketime.so.1} fastcgi-mono-server4 /applications=/:"$root" /socket=unix:"$run/fcgi.sock" /logfile="$run/fcgi.log" /loglevels=Standard >"$run/mono.out" 2>&1 &
 echo $! > "$run/mono.pid"
 
 cat > "$run/nginx.conf" <<CONF
@@ -45,7 +57,7 @@ nginx -c "$run/nginx.conf"
 
 # Ready once the home page answers (the first request compiles the pages).
 for i in $(seq 1 120); do
-  curl -sf -o /dev/null -m 60 "http://$addr/html/message.aspx" && break
+  curl --noproxy "*" -sf -o /dev/null -m 60 "http://$addr/html/message.aspx" && break
   sleep 1
 done
 echo "site at http://$addr/default.aspx"

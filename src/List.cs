@@ -33,7 +33,7 @@ public class List
             FileInfo info = infos[i];
             //在赋值给表
             DataRow row = dt.NewRow();
-            row[0] = info;
+            row[0] = info.Name;
             dt.Rows.Add(row);
         }
         //把列出来文件添加到listbox下拉
@@ -61,7 +61,7 @@ public class List
         {
             //赋值给表
             DataRow row = dt.NewRow();
-            row[0] = info;
+            row[0] = info.Name;
             dt.Rows.Add(row);
         }
         //把列出来目录添加到listbox下拉

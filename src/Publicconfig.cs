@@ -136,7 +136,9 @@ public class Publicconfig
                                bianma == "GB2312" ? System.Text.Encoding.Default : System.Text.Encoding.UTF8            //要使用的字符编码
                                );
 
-            return sr.ReadToEnd();
+            string html = sr.ReadToEnd();
+            response.Close();   //释放连接
+            return html;
         }
         catch
         {

@@ -43,20 +43,20 @@ public class admin_addapi : System.Web.UI.Page
         XmlNodeList nodes = doc.DocumentElement.ChildNodes;
         foreach (XmlElement node in nodes)
 		{
-		    if(node.Name.ToLower() == "appsettings")
+		    if(node.Name.ToLower() == "connectionstrings")
             {
                 XmlNodeList xmlss = node.ChildNodes;
                 if(xmlss.Count>0)
                 {
                     foreach(XmlElement xml in xmlss){
-                        string muti = xml.Attributes["key"].InnerXml;
+                        string muti = xml.Attributes["name"].InnerXml;
                         switch (muti)
                         {
                             case "pid":
-                                xml.Attributes["value"].Value = pid.Value;
+                                xml.Attributes["connectionString"].Value = pid.Value;
                                 break;
                             case "approle":
-                                xml.Attributes["value"].Value = approle.Value;
+                                xml.Attributes["connectionString"].Value = approle.Value;
                                 break;
                         }
                     }

@@ -24,7 +24,7 @@ using System.Web.UI.HtmlControls;
 				}	
 				else
 				{
-					List.Listclass(classid,"info");	
+					List.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");	
 				}
 			} 
 		}

@@ -29,7 +29,7 @@ public class admin_addinfo : System.Web.UI.Page
             }
             else
             {
-                list.Listclass(classid, "0");
+                list.Listclass(classid, "select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
             }
             infotime.Value = Convert.ToDateTime(DateTime.Now.ToString()).ToShortDateString();
         }

@@ -36,7 +36,7 @@ public partial class admin_addproduct : System.Web.UI.Page
         string shopurl1 = Clean.Encode(shopurl.Value.ToString());
         string producturl1 = Clean.Encode(producturl.Value.ToString());
         string producttext1 = Clean.Encode(producttext.Text.ToString());
-        if (upfile.Upload(productpic,message) == "error")
+        if (upfile.Upload(productpic,message) == "")
         {
             ;
         }
@@ -44,7 +44,7 @@ public partial class admin_addproduct : System.Web.UI.Page
         {
             string productpic1 = upfile.Upload(productpic,message);
             string productpic2 = productpic1;
-            productpic.PostedFile.SaveAs(HttpContext.Current.Server.MapPath("/taoke_keji_jiameng_pinduoduo_kaifa_daimafanmai/upfile/" + productpic2 + ""));
+            productpic.PostedFile.SaveAs(HttpContext.Current.Server.MapPath(productpic2));
             conn.Cmd("insert into qiangoods (qianName,qianWho,qianCount,qianMonery,qianSum,Quanurl,Tiemoney,qianBz,qianImg,qianRq) values ('"+ productname1 + "','"+ username1 + "','"+ userhot1 + "','"+ productprice1 + "','"+ productsum1 + "','"+ shopurl1 + "','"+ producturl1 + "','"+ producttext1 + "','"+ productpic2 + "',now)");
             Jscript.Alert("添加成功！");
             Jscript.Url("" + Request.Url.AbsoluteUri + "");

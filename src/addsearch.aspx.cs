@@ -26,7 +26,7 @@ public partial class admin_addsearch : System.Web.UI.Page
     }
     protected void Submit1_ServerClick(object sender, EventArgs e)
     {
-        string mapPath = Server.MapPath("../template/" + Skin.skin + "/search.html");
+        string mapPath = Server.MapPath("template/" + Skin.skin + "/search.html");
         StreamWriter sw = new StreamWriter(mapPath, false, System.Text.Encoding.Default);
         sw.Write(TextArea1.Value);
         sw.Close();

@@ -27,12 +27,12 @@ public partial class admin_addwei : System.Web.UI.Page
     }
     protected void Submit1_ServerClick(object sender, EventArgs e)
     {
-        string mapPath = Server.MapPath("../template/" + Skin.skin + "/tkeywords.html");
+        string mapPath = Server.MapPath("template/" + Skin.skin + "/tkeywords.html");
         StreamWriter sw = new StreamWriter(mapPath, false, System.Text.Encoding.Default);
         sw.Write(tkeywords.Value.Replace("\n","").Replace("\"",""));
         sw.Close();
 
-        string mapPath2 = Server.MapPath("../template/" + Skin.skin + "/ikeywords.html");
+        string mapPath2 = Server.MapPath("template/" + Skin.skin + "/ikeywords.html");
         StreamWriter sw2 = new StreamWriter(mapPath2, false, System.Text.Encoding.Default);
         sw2.Write(ikeywords.Value.Replace("\n", "").Replace("\"", ""));
         sw2.Close();

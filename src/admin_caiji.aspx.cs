@@ -25,9 +25,9 @@ public partial class admin_caiji : System.Web.UI.Page
                 Jscript.Url("login_1.aspx");
             }else{
             Panel1.Visible=false;
-            gegw.Listclass(classid,"InfoClass");          //分类调用
-            gegw.Listkeyword(infokeys,"管家关键词");   //标签表示
-            gegw.Listurl(iurl,"index10down");   //采集列表
+            gegw.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");          //分类调用
+            gegw.Listkeyword(infokeys,"select id as KeywordID,keywordtitle as Keywordname from [p_keywords]");   //标签表示
+            gegw.Listurl(iurl,"select id as urlClassID,url as urlClassName from [confpic]");   //采集列表
             infotime.Value= Convert.ToDateTime(System.DateTime.Now.ToString()).ToShortDateString();          
             }
         }
@@ -105,7 +105,7 @@ public partial class admin_caiji : System.Web.UI.Page
 
             if(p==1){
                 //循环获取内容
-                   idinfo.Value = ggp.getsearchweb(matches[p].Value,bianma.SelectedValue.ToString());
+                   idinfo.Value = ggp.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
                    infotitle.Value = _inkey + Infolv(ggp.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)); //文章标题
                    infokeywords.Value = Infolv(ggp.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2));   //关键词获取
                    infodescription.Value = Infolv(ggp.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2));   //描述
@@ -173,7 +173,7 @@ public partial class admin_caiji : System.Web.UI.Page
              }
 
             //循环获取内容
-            idinfo.Value = ggp.getsearchweb(matches[p].Value,bianma.SelectedValue.ToString());
+            idinfo.Value = ggp.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
             string _title = Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)));////文章标题  
             string _keywords=Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2)));    //关键词获取
             string _description=Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2)));  //描述截获
@@ -261,12 +261,12 @@ public partial class admin_caiji : System.Web.UI.Page
          {
             ikeywords.Value = Clean.Decodecai(cda.dr["k3"].ToString());  //采集关键词
             url.Value = Clean.Decodecai(cda.dr["url"].ToString());       //本站URL
-            classid.SelectedValue = Clean.Decodecai(cda.dr["id"].ToString()); //分类
+            classid.SelectedValue = Clean.Decodecai(cda.dr["classid"].ToString()); //分类
             bianma.SelectedValue = Clean.Decodecai(cda.dr["k4"].ToString()); //编码
             t1.Value = Clean.Decodecai(cda.dr["t1"].ToString());       //文章标题开始
             t2.Value = Clean.Decodecai(cda.dr["t2"].ToString());       //文章标题结束
-            k1.Value = Clean.Decodecai(cda.dr["k1"].ToString());       //关键词开始
-            k2.Value = Clean.Decodecai(cda.dr["k2"].ToString());       //关键词结束
+            k1.Value = Clean.Decodecai(cda.dr["k5"].ToString());       //关键词开始
+            k2.Value = Clean.Decodecai(cda.dr["k6"].ToString());       //关键词结束
             s1.Value = Clean.Decodecai(cda.dr["k1"].ToString());       //描述开始
             s2.Value = Clean.Decodecai(cda.dr["k2"].ToString());       //描述结束
             n1.Value = Clean.Decodecai(cda.dr["k7"].ToString());       //头部开始

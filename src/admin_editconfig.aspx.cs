@@ -45,13 +45,13 @@ public class admin_editconfig : System.Web.UI.Page
                 defaulttitle.Value = ConfigurationManager.ConnectionStrings["defaulttitle"].ConnectionString.ToString();
                 defaultkeywords.Value = ConfigurationManager.ConnectionStrings["defaultkeywords"].ConnectionString.ToString();
                 defaultdescription.Value = ConfigurationManager.ConnectionStrings["defaultdescription"].ConnectionString.ToString();
-                conn.Value = ConfigurationManager.ConnectionStrings["Conn"].ConnectionString.ToString();
+                conn.Value = ConfigurationManager.ConnectionStrings["data"].ConnectionString.ToString();
                 upimagetype.Value = ConfigurationManager.ConnectionStrings["upimagetype"].ConnectionString.ToString();
                 upimagesize.Value = ConfigurationManager.ConnectionStrings["upimagesize"].ConnectionString.ToString();
                 infouser.Value = ConfigurationManager.ConnectionStrings["infouser"].ConnectionString.ToString();
-                tongji.Value = textHelper.Textpath("admin/tongji.ascx");
-                listHelper.Listskin(skin, "index.aspx");
-                skin.SelectedValue = ConfigurationManager.ConnectionStrings["webskin"].ConnectionString.ToString();
+                tongji.Value = textHelper.Textpath("../ascx/techang/tongji.ascx");
+                listHelper.Listskin(skin, "/SkinCenter/");
+                skin.SelectedValue = ConfigurationManager.ConnectionStrings["web"].ConnectionString.ToString();
             }
         }
         Submit1.Attributes.Add("onclick", "return ValiDatorForm();");
@@ -88,7 +88,7 @@ public class admin_editconfig : System.Web.UI.Page
                             case "website":
                                 xmlEl.Attributes["connectionString"].Value = website.Value;
                                 break;
-                            case "Conn":
+                            case "data":
                                 xmlEl.Attributes["connectionString"].Value = conn.Value;
                                 break;
                             case "defaulttitle":
@@ -109,7 +109,7 @@ public class admin_editconfig : System.Web.UI.Page
                             case "upimagesize":
                                 xmlEl.Attributes["connectionString"].Value = upimagesize.Value;
                                 break;
-                            case "webskin":
+                            case "web":
                                 xmlEl.Attributes["connectionString"].Value = skin.SelectedValue;
                                 break;
                         }

@@ -49,7 +49,7 @@ public class admin_autocaiji : System.Web.UI.Page
                 if (Request.QueryString["id"] != null) 
                 {
                    
-                    m_SortedList1.Listclass(classid,"E");
+                    m_SortedList1.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
                    StcConn.Xiandatadrmytime("select * from Stc_Collect Where id=" + Convert.ToInt32(Request.QueryString["id"]) + "");
                     while (StcConn.dr.Read())
                      {
@@ -81,7 +81,7 @@ public class admin_autocaiji : System.Web.UI.Page
             StcConn.ConnOpenmytime();
             string str = Clean.Encode(url.Value.ToString());
              webinfo.Value = Publicconfig1.getsearchweb(str, bianma.SelectedValue.ToString());
-            string strRegex = "http://(.+?)insert-target-url=\"true\">";
+            string strRegex = "http://(.+?)(?=\"?\\s*insert-target-url=\"true\">)";
             Regex r = new Regex(strRegex, RegexOptions.IgnoreCase);
             MatchCollection m = r.Matches(webinfo.Value);
             for (int i = 0; i <= m.Count - 1; i++)
@@ -151,7 +151,7 @@ public class admin_autocaiji : System.Web.UI.Page
                         int selempty1 = Convert.ToInt32(CmdExist1.ExecuteScalar());
                         if (selempty1 == 0)
                         {
-                            string  Insertimformation = "INSERT INTO Stc_PublicInfo(Infoid,Infoclass,Title,Author,Copyfrom,SourceUrl,Inputer,Content,Smallpicurl, Largepicurl, Hits,Digg,Stampflag,Hasaffix,Tagword,Addtime,Modifytime,Closeornot,Subclass)values('" + _inkey.Replace("'", "''") + stitle.Replace("'", "''") + "','','','" + m[i].Value.Replace("'", "''") + "'," + st_classname + ",'','" + _inkey.Replace("'", "''") + skeywords.Replace("'", "''") + "','" + sdescription.Replace("'", "''") + "','','" + infotext.Replace("'", "''") + "','0','0','','0','','" + stcount.Replace("'", "''") + "','','1','0')";
+                            string  Insertimformation = "INSERT INTO Stc_PublicInfo(Title,Copyfrom,Infoid,SourceUrl,Infoclass,Author,Inputer,Largepicurl,Smallpicurl, Content, Hits,Digg,Stampflag,Hasaffix,Tagword,Addtime,Modifytime,Closeornot,Subclass)values('" + _inkey.Replace("'", "''") + stitle.Replace("'", "''") + "','','','" + m[i].Value.Replace("'", "''") + "'," + st_classname + ",'','" + _inkey.Replace("'", "''") + skeywords.Replace("'", "''") + "','" + sdescription.Replace("'", "''") + "','','" + infotext.Replace("'", "''") + "','0','0','','0','','" + stcount.Replace("'", "''") + "','','1','0')";
                             OleDbCommand Insertinformation1;
                             
                             Insertinformation1 = new OleDbCommand(Insertimformation, StcConn.connmytime);

@@ -117,6 +117,8 @@ public class CacheTimer
     }
     protected void CacheItemOnRemoved(string key, object value, System.Web.Caching.CacheItemRemovedReason reason)
     {
+        HttpContext.Current = new HttpContext(new HttpRequest("", rawUrl, ""), new HttpResponse(TextWriter.Null));
+        RegistCacheTimmer();
         int sj = 0;
         Conn conn = new Conn();
         conn.ConnOpenmytime();

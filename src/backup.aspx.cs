@@ -63,5 +63,6 @@ public partial class admin_backup : System.Web.UI.Page
         Response.AddHeader("Content-Disposition", "attachment;filename=QianNiu_Backup_" + Convert.ToDateTime(DateTime.Now.ToString()).ToShortDateString() + ".rar");
         string path = Server.MapPath("../Backup/bak.rar");
         Response.TransmitFile(path);
+        Response.End();
     }
 }

@@ -41,7 +41,7 @@ public class admin_editapiproduct : System.Web.UI.Page
             else
             {
                 apipage.Value = System.Configuration.ConfigurationManager.ConnectionStrings["Qqxicon"].ConnectionString.ToString();
-                clist.Listclassapi(classid, "edit");
+                clist.Listclassapi(classid, "select LClassID as apiClassID,LClsaaName as apiClassName from [Api_styleClass]");
             }
         }
     }
@@ -69,7 +69,7 @@ public class admin_editapiproduct : System.Web.UI.Page
                 }
 
                 string slsql = smm.Textpath("/data/" + classid.SelectedValue + "_" + apikkp + ".txt");
-                string checkforumlist = "\\/\\d+";
+                string checkforumlist = "(?<=\\/)\\d+";
                 Regex regexlist = new Regex(checkforumlist, RegexOptions.IgnoreCase);
                 MatchCollection mclist = regexlist.Matches(slsql);
                 for (int abyki = 0; abyki <= mclist.Count - 1; abyki++)

@@ -32,7 +32,7 @@ using System.Web.UI.HtmlControls;
 						while(Conn.dr.Read())
 						{
 							infotitle.Value = Conn.dr["title"].ToString();		
-							List.Listclass(classid,"info");
+							List.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
 							infokeywords.Value = Conn.dr["keywords"].ToString();		
 							infodescription.Value = Conn.dr["description"].ToString();				
 							classid.SelectedValue = Conn.dr["classid"].ToString();

@@ -93,7 +93,7 @@ using System.IO;
                     File.Delete(oldpic);//删除原图片
                 }
 
-                if(Upfile.Upload(productpic,message)=="32536183974642793")
+                if(Upfile.Upload(productpic,message)=="")
 				{
 					return;
 				}
@@ -107,7 +107,7 @@ using System.IO;
 
 
 
-                productpic.PostedFile.SaveAs(System.Web.HttpContext.Current.Server.MapPath("/uppic/" + lujin + ""));
+                productpic.PostedFile.SaveAs(System.Web.HttpContext.Current.Server.MapPath(lujin));
 
 				Conn.Cmd("update bzcms_product set "+
 					"name='"+productname2+"' ,"+

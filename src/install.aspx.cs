@@ -25,7 +25,7 @@ public partial class install : System.Web.UI.Page
             }
             try
             {
-                Directory.Delete(HttpContext.Current.Server.MapPath("/Install"), true);
+                Directory.Delete(HttpContext.Current.Server.MapPath("/install"), true);
                 Label4.Text = "【<span class=\"on\">√</span>】Sys/Install目录已删除";
             }
             catch

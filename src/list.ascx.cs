@@ -18,7 +18,7 @@ public class ascx_list : System.Web.UI.UserControl
     {
         if (!IsPostBack)
         {
-            fenlei.Text = StcCnnB.Textpath("../" + Skin.skin + "/ascx/list.htm").Replace("/../", "" + Skin.skin + "");
+            fenlei.Text = StcCnnB.Textpath(ResolveUrl("../" + Skin.skin + "/ascx/list.htm")).Replace("/../", "" + Skin.skin + "");
 
             Conn1.ConnOpen();
             OleDbCommand cmd = new OleDbCommand("select * from Stc_PublicInfo where closeornot=1 order by Id desc", Conn1.conn);

@@ -17,6 +17,9 @@ public class Site
     public readonly CookieContainer Cookies = new CookieContainer();
     private readonly HttpClient client;
 
+    /// <summary>The page the following requests come from (for pages that read the referrer).</summary>
+    public string Referrer { set => client.DefaultRequestHeaders.Referrer = new Uri(new Uri(Url), value); }
+
     public Site()
     {
         client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false }) { BaseAddress = new Uri(Url) };
@@ -27,12 +30,13 @@ public class Site
     public string Text(string path) => Get(path).Content.ReadAsStringAsync().Result;
 
     /// <summary>Posts the page's form back as if <paramref name="button"/> was clicked, with the
-    /// page's own hidden fields and inputs, changed by <paramref name="fields"/>.</summary>
-    public string Postback(string path, string button, Dictionary<string, string> fields = null, Dictionary<string, (string name, byte[] data)> files = null)
+    /// page's own hidden fields and inputs, changed by <paramref name="fields"/>; <paramref name="page"/>:
+    /// the page as a former postback returned it (default: fetched anew).</summary>
+    public string Postback(string path, string button, Dictionary<string, string> fields = null, Dictionary<string, (string name, byte[] data)> files = null, string page = null)
     {
-        string page = Text(path);
+        page ??= Text(path);
         var form = new Dictionary<string, string>();
-        foreach (Match input in Regex.Matches(page, @"<input\b[^>]*>", RegexOptions.IgnoreCase))
+        foreach (Match input in Regex.Matches(page, @"<input\b(?:[^>""']|""[^""]*""|'[^']*')*>", RegexOptions.IgnoreCase))
         {
             string name = Attr(input.Value, "name"), type = Attr(input.Value, "type") ?? "text";
             if (name == null || type is "submit" or "image" or "file" or "button") continue;

@@ -30,7 +30,7 @@ namespace WebRebateProgram
                 }
                 else
                 {
-                    Files.Listadmin(ListBox1, "admin", "name*compet*", "*");
+                    Files.Listadmin(ListBox1, "select * from [admin]", "name", "id");
                 }
             }
         }

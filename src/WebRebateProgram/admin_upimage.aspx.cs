@@ -31,9 +31,9 @@ namespace WebRebateProgram
                 }
                 else
                 {
-                    jscode.Value = Ves.Textpath("skin.css").Replace("<", "<");
+                    jscode.Value = Ves.Textpath("./../skin.css").Replace("<", "<");
 
-                    Vis.Listfile(ListBox1, "image");
+                    Vis.Listfile(ListBox1, "./images/");
                 }
             }
         }

@@ -7,7 +7,7 @@ CREATE TABLE admin (
     usertrue TEXT,
     password TEXT,
     bzdisplay TEXT,
-    userdengji INTEGER
+    userdengji INTEGER DEFAULT 0
 );
 CREATE TABLE Api_content (
     Apiid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -27,9 +27,7 @@ CREATE TABLE Api_styleClass (
     Function INTEGER,
     LClassID INTEGER PRIMARY KEY AUTOINCREMENT,
     LClsaaName TEXT,
-    PClassID INTEGER,
-    apiClassName TEXT,
-    apiClassID INTEGER
+    PClassID INTEGER
 );
 CREATE TABLE biaotilvyou (
     k5 TEXT,
@@ -42,7 +40,6 @@ CREATE TABLE biaotilvyou (
     bgtime TEXT
 );
 CREATE TABLE bzcms_class (
-    ChannelName TEXT,
     ChannelID INTEGER PRIMARY KEY AUTOINCREMENT,
     classname TEXT,
     keywords TEXT,
@@ -80,8 +77,6 @@ CREATE TABLE caiji_href (
     HrefSite TEXT
 );
 CREATE TABLE confpic (
-    urlClassName TEXT,
-    urlClassID INTEGER,
     url TEXT,
     k3 TEXT,
     k4 TEXT,
@@ -123,14 +118,13 @@ CREATE TABLE p_info (
 CREATE TABLE p_keywords (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
     keywordtitle TEXT,
-    keywordurl TEXT,
-    Keywordname TEXT,
-    KeywordID INTEGER
+    keywordurl TEXT
 );
 CREATE TABLE product (
     pid INTEGER PRIMARY KEY AUTOINCREMENT,
     pprice REAL,
-    ptm TEXT
+    ptm TEXT,
+    picurl TEXT
 );
 CREATE TABLE qiangoods (
     qianName TEXT,

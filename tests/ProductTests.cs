@@ -1,0 +1,81 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class ProductTests
+{
+    // A 24-bit BMP (an allowed type that needs no checksums) of w x h pixels.
+    static byte[] Bmp(int w, int h)
+    {
+        int size = 54 + (w * 3 + 3) / 4 * 4 * h;
+        var b = new byte[size];
+        b[0] = (byte)'B'; b[1] = (byte)'M'; b[10] = 54; b[14] = 40; b[26] = 1; b[28] = 24;
+        BitConverter.GetBytes(size).CopyTo(b, 2); BitConverter.GetBytes(w).CopyTo(b, 18); BitConverter.GetBytes(h).CopyTo(b, 22);
+        return b;
+    }
+
+    static string PicturePath(string where) => Site.Root + Site.Sql("select " + where);
+
+    [Fact]
+    public void AddProductStoresItAndSavesThePictureWhereTheRowSays()
+    {
+        string name = "商品" + Guid.NewGuid().ToString("N")[..8];
+        Site.Admin().Postback("/inadmin/addproduct.aspx", "Submit1", new() { ["productname"] = name, ["productprice"] = "12.5" },
+            new() { ["productpic"] = ("p.bmp", Bmp(2, 2)) });
+        Assert.Equal(Bmp(2, 2), File.ReadAllBytes(PicturePath($"qianImg from qiangoods where qianName='{name}'")));
+    }
+
+    [Fact]
+    public void AddProductRejectsNonImageOversizeAndUnlistedTypes()
+    {
+        var site = Site.Admin();
+        foreach (var (file, data, message) in new[] { ("a.bmp", new byte[] { 1, 2, 3 }, "无效的图片文件"), ("b.bmp", Bmp(300, 600), "图片文件过大"), ("c.tif", Bmp(2, 2), "文件类型不受支持") })
+        {
+            string name = "坏图" + Guid.NewGuid().ToString("N")[..8];
+            Assert.Contains(message, site.Postback("/inadmin/addproduct.aspx", "Submit1", new() { ["productname"] = name }, new() { ["productpic"] = (file, data) }));
+            Assert.Equal("0", Site.Sql($"select count(*) from qiangoods where qianName='{name}'"));
+        }
+    }
+
+    [Fact]
+    public void EditProductSavesWithAndWithoutPictureAndGoesBack()
+    {
+        string id = Site.Sql("insert into bzcms_product(name,price) values ('旧商品',1); select last_insert_rowid()");
+        var site = Site.Admin();
+        site.Referrer = "/inadmin/adminproduct.aspx";
+        string back = site.Postback("/inadmin/editproduct.aspx?id=" + id, "Submit1", new() { ["productname"] = "新商品", ["productprice"] = "8.5" });
+        Assert.Contains("/inadmin/adminproduct.aspx", back);
+        Assert.Equal("新商品|8.5", Site.Sql($"select name,price from bzcms_product where id={id}"));
+        site.Postback("/inadmin/editproduct.aspx?id=" + id, "Submit1", null, new() { ["productpic"] = ("p.bmp", Bmp(3, 1)) });
+        Assert.Equal(Bmp(3, 1), File.ReadAllBytes(PicturePath($"picurl from bzcms_product where id={id}")));
+    }
+
+    [Fact]
+    public void AdminProductListsPriceAndDateAndDeletesRowWithPicture()
+    {
+        string pic = Guid.NewGuid().ToString("N") + ".bmp";
+        File.WriteAllBytes(Path.Combine(Site.Root, pic), Bmp(1, 1));
+        string id = Site.Sql($"insert into product(pprice,ptm,picurl) values (99.5,'2024-03-05 10:00:00','{pic}'); select last_insert_rowid()");
+        var site = Site.Admin();
+        string page = site.Text("/inadmin/adminproduct.aspx");
+        string row = Regex.Match(page, $@"<tr><td>{id}</td>.*?</tr>", RegexOptions.Singleline).Value;
+        Assert.Contains("￥99.5", row);
+        Assert.Contains("2024", row);
+        string button = Regex.Match(row, @"__doPostBack\(&#39;([^&]*)&#39;").Groups[1].Value;
+        site.Postback("/inadmin/adminproduct.aspx", button, new() { ["__EVENTTARGET"] = button });
+        Assert.Equal("0", Site.Sql($"select count(*) from product where pid={id}"));
+        Assert.False(File.Exists(Path.Combine(Site.Root, pic)));
+    }
+
+    [Fact]
+    public void EditApiProductWritesTheTopAnswerForEachItemId()
+    {
+        string id = Site.Sql("insert into Api_styleClass(Function,LClsaaName,PClassID) values (1,'接口分类',0); select last_insert_rowid()");
+        string list = "<li><a href=\"http://item.example/1003\">雨伞</a></li>\n<li><a href=\"http://item.example/990001\">无</a></li>\n";
+        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_1.txt"), list.PadRight(2048));
+        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_2.txt"), "");
+        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_3.txt"), "");
+        Site.Admin().Postback("/inadmin/editapiproduct.aspx", "Submit1", new() { ["classid"] = id });
+        Assert.Contains("<title>雨伞</title>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "1003.txt")));
+        Assert.Contains("<total_results>0</total_results>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "990001.txt")));
+    }
+}
