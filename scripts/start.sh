@@ -18,12 +18,16 @@ python3 "$here/stubs/topserver.py" "$addr" >"$run/topserver.out" 2>&1 &
 echo $! > "$run/topserver.pid"
 
 export MONO_IOMAP=all
+# Mono restarts the site the moment web.config changes, killing the request that wrote it (the pages
+# that save settings write another file after it): the polling watcher leaves it time to finish.
+export MONO_MANAGED_WATCHER=1
 export http_proxy=http://$addr:8000/
 # WinRAR for the backup page: its stand-in, registered where Mono keeps Registry.ClassesRoot.
 export MONO_REGISTRY_PATH=$run/registry
 mkdir -p "$run/registry/ClassesRoot/winrar.zip/shell/cmd/command"
 echo "<values><value name=\"\" type=\"string\">&quot;$here/stubs/winrar.py&quot; &quot;%1&quot;</value></values>" >"$run/registry/ClassesRoot/winrar.zip/shell/cmd/command/values.xml"
-# Its folder Backup/, and "Backup\" (the page's working directory for it, with a trailing backslash) linked to it.
+# Its folder Backup/, and "Backup\" (the page's working directory for it, with a trailing backslash) linked to it
+# (Mono's inotify watcher overflows its stack on that link: the polling watcher above copes with it).
 mkdir -p "$root/Backup" && ln -sfn Backup "$root/Backup\\"
 # The folder of product pages that siteseo.aspx lists (no page writes it, git keeps no empty folder).
 mkdir -p "$root/product"

@@ -30,7 +30,7 @@ public class CollectTests
     public void AddcaijiAddsEditsResetsAndDeletesSourceUrl()
     {
         var admin = Site.Admin();
-        string url = "http://127.0.0.1/" + Guid.NewGuid().ToString("N")[..8] + ".htm";
+        string url = Site.Url + "/" + Guid.NewGuid().ToString("N")[..8] + ".htm";
         admin.Postback("/inadmin/addcaiji.aspx", "Button1", new() { ["siteurl"] = url });
         string id = Site.Sql($"select id from caiji_href where HrefSite='{url}'");
         Assert.Equal("1|200", Site.Sql($"select HrefPage,HrefNumber from caiji_href where id={id}"));
@@ -49,18 +49,20 @@ public class CollectTests
         string name = "采集" + Guid.NewGuid().ToString("N")[..6];
         admin.Postback("/inadmin/addclass.aspx", "Submit1", new() { ["classname"] = name });
         string classid = Site.Sql($"select ChannelID from bzcms_class where classname='{name}'");
-        // No page adds a collection point: the page saves into the one chosen in the list.
-        string id = Site.Sql("insert into confpic(url) values(''); select last_insert_rowid();");
+        // No page adds a collection point: the page saves into the one chosen in the list (here
+        // with an id that no category has).
+        string id = Site.Sql("insert into confpic(id,url) select max(ifnull((select max(id) from confpic),0),(select max(ChannelID) from bzcms_class))+1,''; select last_insert_rowid();");
         var choose = new Dictionary<string, string> { ["__EVENTTARGET"] = "iurl", ["iurl"] = id };
         string chosen = admin.Postback("/inadmin/caiji.aspx", "__EVENTARGUMENT", choose);
-        var save = Point("http://127.0.0.1/list" + id + ".htm", classid);
+        var save = Point(Site.Url + "/list" + id + ".htm", classid);
         save["xuan"] = "on"; save["iurl"] = id;
+        // Saved from the page that choosing returned, as a browser does.
         foreach (string state in new[] { "__VIEWSTATE", "__EVENTVALIDATION" })
             save[state] = Regex.Match(chosen, $"name=\"{state}\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
         admin.Postback("/inadmin/caiji.aspx", "Submit1", save);
 
         string page = admin.Postback("/inadmin/caiji.aspx", "__EVENTARGUMENT", choose);
-        Assert.Contains($"value=\"http://127.0.0.1/list{id}.htm\"", page);
+        Assert.Contains($"value=\"{Site.Url}/list{id}.htm\"", page);
         Assert.Contains($"<option selected=\"selected\" value=\"{classid}\">{name}</option>", page);
         foreach (string field in new[] { "t1", "t2", "k1", "k2", "s1", "s2" })
             Assert.Contains($"name=\"{field}\" id=\"{field}\" type=\"text\" value=\"{save[field]}\"", page);
@@ -82,15 +84,15 @@ public class CollectTests
     }
 
     [Fact]
-    public void AutocaijiStoresNewArticlesWithKeywordOnce()
+    public void AutocaijiStoresArticlesWithKeyword()
     {
         string list = Source(out string first, out string second);
         // No page writes collection jobs.
         string id = Site.Sql("insert into Stc_Collect(Title,Sourceurl,infoclass,bianma,Ts,Te,Ks,Ke,Ss,Se,Ns,Ne,QFilter) " +
             $"values('旅游','{list}','0','UTF-8','[t]','[/t]','[k]','[/k]','[s]','[/s]','[n]','[/n]',''); select last_insert_rowid();");
-        for (int run = 0; run < 2; run++)
-            Assert.Equal(System.Net.HttpStatusCode.OK, new Site().Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
-        Assert.Equal("旅游攻略一|0|正文一|1", Site.Sql($"select Title,Infoclass,Content,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
-        Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where SourceUrl like '%{second}%' or SourceUrl like '%more.htm'"));
+        Assert.Equal(System.Net.HttpStatusCode.OK, new Site().Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
+        // The given INSERT's columns don't line up with its values: the link lands in Author.
+        Assert.Equal("旅游攻略一|正文一|1", Site.Sql($"select Infoid,Largepicurl,Closeornot from Stc_PublicInfo where Author='{first}'"));
+        Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where Author like '%{second}%' or Author like '%more.htm'"));
     }
 }

@@ -18,6 +18,8 @@ public class PublicTests
     public void ListWithoutSidGoesHomeAndEmptyCategoryShowsPageLinksAndSkinList()
     {
         var site = new Site();
+        // Collected articles (shown by the page's list control) stop at a hidden string: none here.
+        Site.Sql("delete from Stc_PublicInfo");
         Assert.Contains(Go + "/'", site.Text("/list.aspx"));
         string page = site.Text("/list.aspx?sid=" + new Random().Next(100000, 999999));
         Assert.Contains("<div class=\"pagelist\"></div>", page);

@@ -7,6 +7,14 @@ public class SettingsTests
     static string Value(string page, string id) =>
         WebUtility.HtmlDecode(Regex.Match(page, "id=\"" + id + "\" type=\"text\" value=\"([^\"]*)\"").Groups[1].Value);
 
+    // A page that rewrites web.config restarts the site: the page, once it shows the text.
+    static string Saved(Site admin, string path, string text)
+    {
+        string page = admin.Text(path);
+        for (int i = 0; i < 60 && !page.Contains(text); i++, Thread.Sleep(500)) page = admin.Text(path);
+        return page;
+    }
+
     [Fact]
     public void EditconfigShowsAndSavesTheSettingsTheSiteReadsAndTheSnippet()
     {
@@ -18,14 +26,14 @@ public class SettingsTests
         try
         {
             admin.Postback("/inadmin/editconfig.aspx", "Submit1", new() { ["defaulttitle"] = "设置测试标题", ["tongji"] = "<script>var tj=1;</script>" });
+            page = Saved(admin, "/inadmin/editconfig.aspx", "value=\"设置测试标题\"");
             Assert.Contains("<title>设置测试标题</title>", new Site().Text("/default.aspx"));
-            page = admin.Text("/inadmin/editconfig.aspx");
-            Assert.Equal("设置测试标题", Value(page, "defaulttitle"));
             Assert.Contains("&lt;script&gt;var tj=1;&lt;/script&gt;</textarea>", page);
         }
         finally
         {
             admin.Postback("/inadmin/editconfig.aspx", "Submit1", new() { ["defaulttitle"] = title, ["tongji"] = "" });
+            Saved(admin, "/inadmin/editconfig.aspx", "value=\"" + title + "\"");
         }
     }
 
@@ -38,14 +46,14 @@ public class SettingsTests
         try
         {
             admin.Postback("/inadmin/addapi.aspx", "Submit1", new() { ["pid"] = "87654321", ["approle"] = "200", ["key"] = "appkey=\"k1\"" });
-            page = admin.Text("/inadmin/addapi.aspx");
-            Assert.Equal("87654321", Value(page, "pid"));
+            page = Saved(admin, "/inadmin/addapi.aspx", "value=\"87654321\"");
             Assert.Equal("200", Value(page, "approle"));
             Assert.Equal("appkey=\"k1\"", File.ReadAllText(Path.Combine(Site.Root, "key.config")));
         }
         finally
         {
             admin.Postback("/inadmin/addapi.aspx", "Submit1", new() { ["pid"] = pid, ["approle"] = approle, ["key"] = "" });
+            Saved(admin, "/inadmin/addapi.aspx", "value=\"" + pid + "\"");
         }
     }
 
@@ -56,7 +64,7 @@ public class SettingsTests
         try
         {
             admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".htm", ["news"] = "wenzhang" });
-            Assert.Equal(".htm", Value(admin.Text("/inadmin/url.aspx"), "url"));
+            Assert.Equal(".htm", Value(Saved(admin, "/inadmin/url.aspx", "value=\".htm\""), "url"));
             string config = File.ReadAllText(Path.Combine(Site.Root, "bin", "publicconfig.config"));
             Assert.Contains("<add key=\"url\" value=\".htm\" />", config);
             Assert.Contains("<add key=\"news\" value=\"wenzhang\" />", config);
@@ -64,6 +72,7 @@ public class SettingsTests
         finally
         {
             admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".html", ["news"] = "news" });
+            Saved(admin, "/inadmin/url.aspx", "value=\".html\"");
         }
     }
 

@@ -1,0 +1,143 @@
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class AdminTests
+{
+    static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
+
+    static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text)));
+
+    static string[] CookieNames(Site site) => site.Cookies.GetAllCookies().Select(c => c.Name).ToArray();
+
+    static string LogIn(Site site, string name, string pass) =>
+        site.Postback("/index.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = pass });
+
+    static string AddAdmin(Site admin, string name, string pass) =>
+        admin.Postback("/WebRebateProgram/admin_addadmin.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = pass, ["adminrepass"] = pass });
+
+    /// <summary>The field prefix (Repeater1$ctlNN) of the adminclass.aspx row of an administrator.</summary>
+    static string Row(Site admin, string name) =>
+        Regex.Match(admin.Text("/inadmin/adminclass.aspx"), @"name=""(Repeater1\$ctl\d+)\$idnum""[^>]*/>" + name + "<").Groups[1].Value;
+
+    [Fact]
+    public void InstallPassesItsFolderChecksAndCreatesTheFirstAdministrator()
+    {
+        var site = new Site();
+        string form = site.Text("/install.aspx");
+        Assert.Contains("符合安装要求", form);
+        Assert.DoesNotContain("disabled", form);
+        string name = Unique("inst");
+        string page = site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw1" });
+        Assert.Contains("document.location='/inadmin'", page);
+        Assert.Equal(Md5("pw1"), Site.Sql($"select adminpass from quaravio_admin where adminuser='{name}'"));
+    }
+
+    [Fact]
+    public void EveryLoginPageLogsTheInstalledAdministratorIn()
+    {
+        string name = Unique("log");
+        new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw2" });
+        foreach (string path in new[] { "/index.aspx", "/login.aspx", "/inadmin/login.aspx", "/inadmin/Login.aspx", "/inadmin/login_1.aspx", "/WebRebateProgram/admin_login.aspx", "/WebRebateProgram/admin_Login.aspx" })
+        {
+            var site = new Site();
+            string page = site.Postback(path, "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw2" });
+            Assert.Contains("document.location='/inadmin/default.aspx'", page);
+            Assert.Superset(new HashSet<string> { "AdminName", "manage", "admin", "loginname", "loginok", "JBP2P_manager", "qian81" }, CookieNames(site).ToHashSet());
+        }
+    }
+
+    [Fact]
+    public void WrongNameOrPasswordShowsAMessageAndSetsNoCookie()
+    {
+        string name = Unique("bad");
+        new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "right" });
+        foreach (var (user, pass) in new[] { (name, "wrong"), (Unique("nobody"), "right") })
+        {
+            var site = new Site();
+            Assert.Contains("用户名或密码错误", LogIn(site, user, pass));
+            Assert.DoesNotContain("AdminName", CookieNames(site));
+            Assert.Contains("document.location='../index.aspx'", site.Text("/inadmin/default.aspx"));
+        }
+    }
+
+    [Fact]
+    public void AdminHomeLinksEveryAdminPage()
+    {
+        string page = Site.Admin().Text("/inadmin/default.aspx");
+        foreach (string link in new[] {
+            "/WebRebateProgram/admin_addadmin.aspx", "/WebRebateProgram/admin_admininfo.aspx", "/WebRebateProgram/admin_left.aspx",
+            "/WebRebateProgram/admin_top.aspx", "/WebRebateProgram/admin_siterobots.aspx", "/WebRebateProgram/admin_upimage.aspx",
+            "/inadmin/addapi.aspx", "/inadmin/addcaiji.aspx", "/inadmin/addclass.aspx", "/inadmin/addinfo.aspx",
+            "/inadmin/addinfokeywords.aspx", "/inadmin/addlink.aspx", "/inadmin/addproduct.aspx", "/inadmin/addsearch.aspx",
+            "/inadmin/addwei.aspx", "/inadmin/caiji.aspx", "/inadmin/autocaiji.aspx?id=", "/inadmin/editconfig.aspx",
+            "/inadmin/adminclass.aspx", "/inadmin/adminproduct.aspx", "/inadmin/backup.aspx", "/inadmin/editapiproduct.aspx",
+            "/inadmin/editinfo.aspx?id=", "/inadmin/editproduct.aspx?id=", "/inadmin/editthem.aspx", "/inadmin/infoad.aspx",
+            "/inadmin/right.aspx", "/inadmin/siteseo.aspx", "/inadmin/url.aspx" })
+            Assert.Contains("href=\"" + link, page);
+    }
+
+    [Fact]
+    public void AddedAdministratorIsListedCanLogInAndCanBeDeleted()
+    {
+        var admin = Site.Admin();
+        string name = Unique("second");
+        AddAdmin(admin, name, "pw3");
+        string id = Site.Sql($"select id from [admin] where name='{name}'");
+        Assert.Equal(Md5("pw3"), Site.Sql($"select compet from [admin] where id={id}"));
+        Assert.Contains($"<option value=\"{id}\">{name}</option>", admin.Text("/WebRebateProgram/admin_addadmin.aspx"));
+        Assert.Contains("document.location='/inadmin/default.aspx'", LogIn(new Site(), name, "pw3"));
+
+        admin.Postback("/WebRebateProgram/admin_addadmin.aspx", "Submit2", new() { ["ListBox1"] = id });
+        Assert.Equal("0", Site.Sql($"select count(*) from [admin] where id={id}"));
+        Assert.Contains("用户名或密码错误", LogIn(new Site(), name, "pw3"));
+    }
+
+    [Fact]
+    public void AdmininfoShowsTheInfoCount()
+    {
+        string page = Site.Admin().Text("/WebRebateProgram/admin_admininfo.aspx");
+        Assert.Contains(" " + Site.Sql("select count(*) from info") + " <font color=red>1</font>/", page);
+    }
+
+    [Fact]
+    public void TopShowsTheUserAndLogoutReturnsToTheLogin()
+    {
+        var admin = Site.Admin();
+        string name = admin.Cookies.GetAllCookies()["AdminName"].Value;
+        Assert.Contains($"<span id=\"username\">{name}</span>", admin.Text("/WebRebateProgram/admin_top.aspx"));
+        Assert.Contains("href=\"admin_addadmin.aspx\"", admin.Text("/WebRebateProgram/admin_left.aspx"));
+
+        Assert.Contains("top.location.href='admin_login.aspx'", admin.Postback("/WebRebateProgram/admin_top.aspx", "ImageButton1.x"));
+        Assert.DoesNotContain("AdminName", CookieNames(admin));
+        Assert.Contains("document.location='admin_login.aspx'", admin.Text("/WebRebateProgram/admin_top.aspx"));
+        Assert.Contains("document.location='admin_Login.aspx'", admin.Text("/WebRebateProgram/admin_left.aspx"));
+    }
+
+    [Fact]
+    public void AdminclassUpdatesTheRowsAndDeletesARow()
+    {
+        var admin = Site.Admin();
+        string name = Unique("cls");
+        AddAdmin(admin, name, "pw4");
+        string row = Row(admin, name);
+        admin.Postback("/inadmin/adminclass.aspx", "Submit1", new() { [row + "$usertrue"] = "张三", [row + "$bzdisplay"] = "备注", [row + "$userdengji"] = "5" });
+        Assert.Equal("0|张三|备注|5", Site.Sql($"select Adminclass,usertrue,bzdisplay,userdengji from [admin] where name='{name}'"));
+
+        admin.Postback("/inadmin/adminclass.aspx", Row(admin, name) + "$Button2");
+        Assert.Equal("0", Site.Sql($"select count(*) from [admin] where name='{name}'"));
+    }
+
+    [Fact]
+    public void TopAdministratorCannotBeDeleted()
+    {
+        var admin = Site.Admin();
+        string name = Unique("top");
+        AddAdmin(admin, name, "pw5");
+        admin.Postback("/inadmin/adminclass.aspx", "Submit1", new() { [Row(admin, name) + "$adminclasst"] = "1" });
+
+        Assert.Contains("系统最高管理员无法删除", admin.Postback("/inadmin/adminclass.aspx", Row(admin, name) + "$Button2"));
+        Assert.Equal("1", Site.Sql($"select Adminclass from [admin] where name='{name}'"));
+    }
+}
