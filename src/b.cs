@@ -117,8 +117,9 @@ public class CacheTimer
     }
     protected void CacheItemOnRemoved(string key, object value, System.Web.Caching.CacheItemRemovedReason reason)
     {
-        HttpContext.Current = new HttpContext(new HttpRequest("", rawUrl, ""), new HttpResponse(TextWriter.Null));
-        RegistCacheTimmer();
+        HttpContext context = HttpContext.Current = new HttpContext(new HttpRequest("", rawUrl, ""), new HttpResponse(TextWriter.Null));
+        // Mono holds the cache's lock while it calls this: the timer is registered again from another thread.
+        System.Threading.ThreadPool.QueueUserWorkItem(o => { HttpContext.Current = context; RegistCacheTimmer(); });
         int sj = 0;
         Conn conn = new Conn();
         conn.ConnOpenmytime();
