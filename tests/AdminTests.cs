@@ -5,7 +5,6 @@ using Xunit;
 
 public class AdminTests
 {
-    static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
 
     static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text)));
 
@@ -28,7 +27,7 @@ public class AdminTests
         string form = site.Text("/install.aspx");
         Assert.Contains("符合安装要求", form);
         Assert.DoesNotContain("disabled", form);
-        string name = Unique("inst");
+        string name = Site.Unique("inst");
         string page = site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw1" });
         Assert.Contains("document.location='/inadmin'", page);
         Assert.Equal(Md5("pw1"), Site.Sql($"select adminpass from quaravio_admin where adminuser='{name}'"));
@@ -37,7 +36,7 @@ public class AdminTests
     [Fact]
     public void EveryLoginPageLogsTheInstalledAdministratorIn()
     {
-        string name = Unique("log");
+        string name = Site.Unique("log");
         new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw2" });
         foreach (string path in new[] { "/index.aspx", "/login.aspx", "/inadmin/login.aspx", "/inadmin/Login.aspx", "/inadmin/login_1.aspx", "/WebRebateProgram/admin_login.aspx", "/WebRebateProgram/admin_Login.aspx" })
         {
@@ -51,9 +50,9 @@ public class AdminTests
     [Fact]
     public void WrongNameOrPasswordShowsAMessageAndSetsNoCookie()
     {
-        string name = Unique("bad");
+        string name = Site.Unique("bad");
         new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "right" });
-        foreach (var (user, pass) in new[] { (name, "wrong"), (Unique("nobody"), "right") })
+        foreach (var (user, pass) in new[] { (name, "wrong"), (Site.Unique("nobody"), "right") })
         {
             var site = new Site();
             Assert.Contains("用户名或密码错误", LogIn(site, user, pass));
@@ -82,7 +81,7 @@ public class AdminTests
     public void AddedAdministratorIsListedCanLogInAndCanBeDeleted()
     {
         var admin = Site.Admin();
-        string name = Unique("second");
+        string name = Site.Unique("second");
         AddAdmin(admin, name, "pw3");
         string id = Site.Sql($"select id from [admin] where name='{name}'");
         Assert.Equal(Md5("pw3"), Site.Sql($"select compet from [admin] where id={id}"));
@@ -119,7 +118,7 @@ public class AdminTests
     public void AdminclassUpdatesTheRowsAndDeletesARow()
     {
         var admin = Site.Admin();
-        string name = Unique("cls");
+        string name = Site.Unique("cls");
         AddAdmin(admin, name, "pw4");
         string row = Row(admin, name);
         admin.Postback("/inadmin/adminclass.aspx", "Submit1", new() { [row + "$usertrue"] = "张三", [row + "$bzdisplay"] = "备注", [row + "$userdengji"] = "5" });
@@ -133,7 +132,7 @@ public class AdminTests
     public void TopAdministratorCannotBeDeleted()
     {
         var admin = Site.Admin();
-        string name = Unique("top");
+        string name = Site.Unique("top");
         AddAdmin(admin, name, "pw5");
         admin.Postback("/inadmin/adminclass.aspx", "Submit1", new() { [Row(admin, name) + "$adminclasst"] = "1" });
 

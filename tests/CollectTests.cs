@@ -7,7 +7,7 @@ public class CollectTests
     /// header the pages skip) with two articles, the second without the keyword 旅游 in its title.</summary>
     private static string Source(out string first, out string second)
     {
-        string dir = "caiji" + Guid.NewGuid().ToString("N")[..8], web = Site.Url + "/" + dir + "/";
+        string dir = Site.Unique("caiji"), web = Site.Url + "/" + dir + "/";
         Directory.CreateDirectory(Path.Combine(Site.Root, dir));
         first = web + "a1.htm"; second = web + "a2.htm";
         File.WriteAllText(Path.Combine(Site.Root, dir, "list.htm"),
@@ -30,7 +30,7 @@ public class CollectTests
     public void AddcaijiAddsEditsResetsAndDeletesSourceUrl()
     {
         var admin = Site.Admin();
-        string url = Site.Url + "/" + Guid.NewGuid().ToString("N")[..8] + ".htm";
+        string url = Site.Url + Site.Unique("/") + ".htm";
         admin.Postback("/inadmin/addcaiji.aspx", "Button1", new() { ["siteurl"] = url });
         string id = Site.Sql($"select id from caiji_href where HrefSite='{url}'");
         Assert.Equal("1|200", Site.Sql($"select HrefPage,HrefNumber from caiji_href where id={id}"));
@@ -46,7 +46,7 @@ public class CollectTests
     public void CaijiSavesPointAndLoadsItBackWhenChosen()
     {
         var admin = Site.Admin();
-        string name = "采集" + Guid.NewGuid().ToString("N")[..6];
+        string name = Site.Unique("采集");
         admin.Postback("/inadmin/addclass.aspx", "Submit1", new() { ["classname"] = name });
         string classid = Site.Sql($"select ChannelID from bzcms_class where classname='{name}'");
         // No page adds a collection point: the page saves into the one chosen in the list (here

@@ -4,7 +4,6 @@ using Xunit;
 
 public class ContentTests
 {
-    private static string Unique(string name) => name + Guid.NewGuid().ToString("N")[..6];
 
     private static string AddClass(Site admin, string name)
     {
@@ -16,7 +15,7 @@ public class ContentTests
     public void AddclassAddsCategoryThatClassListsOffer()
     {
         var admin = Site.Admin();
-        string name = Unique("栏目");
+        string name = Site.Unique("栏目");
         string id = AddClass(admin, name);
         Assert.NotEmpty(id);
         foreach (string page in new[] { "/inadmin/addclass.aspx", "/inadmin/addinfo.aspx" })
@@ -31,11 +30,11 @@ public class ContentTests
     public void AddinfoAddsArticleInChosenCategoryWithTodayPrefilled()
     {
         var admin = Site.Admin();
-        string id = AddClass(admin, Unique("栏目"));
+        string id = AddClass(admin, Site.Unique("栏目"));
         string page = admin.Text("/inadmin/addinfo.aspx");
         string date = Regex.Match(page, "id=\"infotime\"[^>]*value=\"([^\"]*)\"").Groups[1].Value;
         Assert.Equal(DateTime.Today, DateTime.Parse(date, CultureInfo.InvariantCulture));
-        string title = Unique("文章");
+        string title = Site.Unique("文章");
         admin.Postback("/inadmin/addinfo.aspx", "Submit1", new() { ["infotitle"] = title, ["classid"] = id, ["infotext"] = "正文" });
         Assert.Equal($"{id}|正文|{date}", Site.Sql($"select classid,infotext,infotime from p_info where infotitle='{title}'"));
     }
@@ -44,7 +43,7 @@ public class ContentTests
     public void AddinfokeywordsAddsListsAndDeletesWithConfirmation()
     {
         var admin = Site.Admin();
-        string first = Unique("词"), second = Unique("词");
+        string first = Site.Unique("词"), second = Site.Unique("词");
         admin.Postback("/inadmin/addinfokeywords.aspx", "Button1", new() { ["keywordtitle"] = first, ["keywordurl"] = "http://a.example/" });
         admin.Postback("/inadmin/addinfokeywords.aspx", "Button1", new() { ["keywordtitle"] = second, ["keywordurl"] = "http://b.example/" });
         string page = admin.Text("/inadmin/addinfokeywords.aspx");
@@ -61,8 +60,8 @@ public class ContentTests
     public void EditinfoFillsFormUntilHiddenStringAndSavesBackToReferrer()
     {
         var admin = Site.Admin();
-        string classid = AddClass(admin, Unique("栏目"));
-        string title = Unique("旧标题");
+        string classid = AddClass(admin, Site.Unique("栏目"));
+        string title = Site.Unique("旧标题");
         string id = Site.Sql($"insert into bzcms_info(title,keywords,description,classid,text,infotime) values ('{title}','kw','desc',{classid},'旧正文','2025-03-04'); select last_insert_rowid()");
         admin.Referrer = "/inadmin/right.aspx";
         string page = admin.Text("/inadmin/editinfo.aspx?id=" + id);

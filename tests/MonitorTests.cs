@@ -24,11 +24,11 @@ public class MonitorTests
         try
         {
             Run(Repo + "/scripts/start.sh", env, dir + "/root");
-            using var client = new HttpClient();
+            using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
             string log = "";
             for (int i = 0; i < 120 && !log.Contains("GET /9 "); i++)
             {
-                try { await client.GetAsync("http://127.0.0.11/html/message.aspx"); } catch (HttpRequestException) { }
+                try { await client.GetAsync("http://127.0.0.11/html/message.aspx"); } catch (Exception e) when (e is HttpRequestException or TaskCanceledException) { }
                 await Task.Delay(1000);
                 log = File.ReadAllText(dir + "/run/access.log");
             }

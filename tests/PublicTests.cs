@@ -29,7 +29,7 @@ public class PublicTests
     [Fact]
     public void InfoCountsTheHit()
     {
-        string title = "文章" + Guid.NewGuid().ToString("N")[..8];
+        string title = Site.Unique("文章");
         string aid = Site.Sql($"insert into Api_content(Pagehit,Apititle,Apipemit,Efield2) values (0,'{title}',1,0); select last_insert_rowid();");
         string page = new Site().Text("/info.aspx?aid=" + aid);
         Assert.Contains("<title>" + title + "</title>", page);

@@ -68,6 +68,9 @@ public class Site
         return client.PostAsync(target, content).Result.Content.ReadAsStringAsync().Result;
     }
 
+    /// <summary>A name no other test uses: <paramref name="prefix"/> and eight random hex digits.</summary>
+    public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..8];
+
     private static string Attr(string tag, string name)
     {
         var m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
@@ -91,7 +94,7 @@ public class Site
     public static Site Admin()
     {
         var site = new Site();
-        string name = "admin" + Guid.NewGuid().ToString("N")[..8];
+        string name = Unique("admin");
         site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "secret" });
         site.Postback("/index.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "secret" });
         return site;

@@ -4,7 +4,6 @@ using Xunit;
 
 public class SiteFilesTests
 {
-    private static string Unique(string name) => name + Guid.NewGuid().ToString("N")[..6];
 
     private static string Area(string page, string id) =>
         WebUtility.HtmlDecode(Regex.Match(page, $"<textarea[^>]*id=\"{id}\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline).Groups[1].Value.TrimStart('\r', '\n'));
@@ -15,7 +14,7 @@ public class SiteFilesTests
     public void SiterobotsSavesRobotsTxt()
     {
         var admin = Site.Admin();
-        string rule = "Disallow: /" + Unique("r");
+        string rule = "Disallow: /" + Site.Unique("r");
         admin.Postback("/WebRebateProgram/admin_siterobots.aspx", "Submit2", new() { ["TextArea1"] = rule });
         Assert.Equal(rule, Area(admin.Text("/WebRebateProgram/admin_siterobots.aspx"), "TextArea1"));
         Assert.Contains(rule, new Site().Text("/robots.txt"));
@@ -25,7 +24,7 @@ public class SiteFilesTests
     public void UpimageUploadsListsAndDeletesImages()
     {
         var admin = Site.Admin();
-        string name = Unique("img") + ".jpg", page = "/WebRebateProgram/admin_upimage.aspx";
+        string name = Site.Unique("img") + ".jpg", page = "/WebRebateProgram/admin_upimage.aspx";
         admin.Postback(page, "Submit1", files: new() { ["File1"] = (name, Jpeg) });
         Assert.Contains($"<option value=\"{name}\">", admin.Text(page));
         admin.Postback(page, "Submit3", new() { ["ListBox1"] = name });
@@ -37,7 +36,7 @@ public class SiteFilesTests
     public void UpimageRefusesWhatIsNotAnImageOrHasAnotherExtension()
     {
         var admin = Site.Admin();
-        string fake = Unique("fake") + ".jpg", other = Unique("pic") + ".txt", page = "/WebRebateProgram/admin_upimage.aspx";
+        string fake = Site.Unique("fake") + ".jpg", other = Site.Unique("pic") + ".txt", page = "/WebRebateProgram/admin_upimage.aspx";
         Assert.Contains("alert(", admin.Postback(page, "Submit1", files: new() { ["File1"] = (fake, "not an image"u8.ToArray()) }));
         Assert.Contains("alert(", admin.Postback(page, "Submit1", files: new() { ["File1"] = (other, Jpeg) }));
         string list = admin.Text(page);
@@ -49,7 +48,7 @@ public class SiteFilesTests
     public void UpimageSavesSkinCss()
     {
         var admin = Site.Admin();
-        string css = ".x" + Unique("c") + " { color: red; }";
+        string css = ".x" + Site.Unique("c") + " { color: red; }";
         admin.Postback("/WebRebateProgram/admin_upimage.aspx", "Submit2", new() { ["jscode"] = css });
         Assert.Equal(css, Area(admin.Text("/WebRebateProgram/admin_upimage.aspx"), "jscode"));
     }
@@ -58,7 +57,7 @@ public class SiteFilesTests
     public void AddlinkSavesFriendlyLinks()
     {
         var admin = Site.Admin();
-        string link = $"<a href=\"/{Unique("l")}\">友情链接</a>";
+        string link = $"<a href=\"/{Site.Unique("l")}\">友情链接</a>";
         admin.Postback("/inadmin/addlink.aspx", "Submit3", new() { ["link"] = link });
         Assert.Equal(link, Area(admin.Text("/inadmin/addlink.aspx"), "link"));
     }
@@ -67,7 +66,7 @@ public class SiteFilesTests
     public void AddsearchAndAddweiSaveTheTemplatesTheyShow()
     {
         var admin = Site.Admin();
-        string search = $"<form>{Unique("s")}</form>", t = Unique("t"), i = Unique("i");
+        string search = $"<form>{Site.Unique("s")}</form>", t = Site.Unique("t"), i = Site.Unique("i");
         admin.Postback("/inadmin/addsearch.aspx", "Submit1", new() { ["TextArea1"] = search });
         Assert.Equal(search, Area(admin.Text("/inadmin/addsearch.aspx"), "TextArea1"));
         admin.Postback("/inadmin/addwei.aspx", "Submit1", new() { ["tkeywords"] = t + ",\"q\"", ["ikeywords"] = i });
@@ -80,7 +79,7 @@ public class SiteFilesTests
     public void EditthemListsLoadsAndSavesTemplateFiles()
     {
         var admin = Site.Admin();
-        string name = Unique("them") + ".html", text = Unique("模板"), path = "/inadmin/editthem.aspx";
+        string name = Site.Unique("them") + ".html", text = Site.Unique("模板"), path = "/inadmin/editthem.aspx";
         File.WriteAllText(Path.Combine(Site.Root, "inadmin", "template", "1", name), "old");
         // Choosing a file posts back (AutoPostBack) and loads it; saving posts that page back.
         var choose = new Dictionary<string, string> { ["ListBox1"] = name, ["__EVENTTARGET"] = "ListBox1" };
@@ -94,7 +93,7 @@ public class SiteFilesTests
     public void InfoadSavesBlink()
     {
         var admin = Site.Admin();
-        string ad = $"<a href=\"/{Unique("ad")}\">广告</a>";
+        string ad = $"<a href=\"/{Site.Unique("ad")}\">广告</a>";
         admin.Postback("/inadmin/infoad.aspx", "Submit1", new() { ["TextArea1"] = ad });
         Assert.Equal(ad, Area(admin.Text("/inadmin/infoad.aspx"), "TextArea1"));
     }
