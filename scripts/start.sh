@@ -31,6 +31,8 @@ echo "<values><value name=\"\" type=\"string\">&quot;$here/stubs/winrar.py&quot;
 mkdir -p "$root/Backup" && ln -sfn Backup "$root/Backup\\"
 # The folder of product pages that siteseo.aspx lists (no page writes it, git keeps no empty folder).
 mkdir -p "$root/product"
+# Mono runs in the run folder, so that what it leaves there (crash reports) stays out of the checkout.
+cd "$run"
 # SITE_FAKETIME (a FAKETIME setting of libfaketime, e.g. "@2024-01-01 08:50:00 x20") runs Mono under that clock.
 ${SITE_FAKETIME:+env FAKETIME="$SITE_FAKETIME" FAKETIME_DONT_FAKE_MONOTONIC=1 LD_PRELOAD=/usr/lib/$(uname -m)-linux-gnu/faketime/libfaketime.so.1} fastcgi-mono-server4 /applications=/:"$root" /socket=unix:"$run/fcgi.sock" /logfile="$run/fcgi.log" /loglevels=Standard >"$run/mono.out" 2>&1 &
 echo $! > "$run/mono.pid"

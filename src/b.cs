@@ -112,14 +112,15 @@ public class CacheTimer
     public void RegistCacheTimmer()
     {
         if (HttpContext.Current.Cache[cacheKeyName] == null)
-            HttpContext.Current.Cache.Add(cacheKeyName, '1', null, DateTime.Now.AddSeconds(300), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High, CacheItemOnRemoved);
+            HttpContext.Current.Cache.Add(cacheKeyName, '1', null, DateTime.Now.AddSeconds(300), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High,
+                // Mono holds the cache's lock while it calls a removal callback: the callback's work runs on a pool thread.
+                (k, v, r) => System.Threading.ThreadPool.QueueUserWorkItem(o => CacheItemOnRemoved(k, v, r)));
 
     }
     protected void CacheItemOnRemoved(string key, object value, System.Web.Caching.CacheItemRemovedReason reason)
     {
-        HttpContext context = HttpContext.Current = new HttpContext(new HttpRequest("", rawUrl, ""), new HttpResponse(TextWriter.Null));
-        // Mono holds the cache's lock while it calls this: the timer is registered again from another thread.
-        System.Threading.ThreadPool.QueueUserWorkItem(o => { HttpContext.Current = context; RegistCacheTimmer(); });
+        HttpContext.Current = new HttpContext(new HttpRequest("", rawUrl, ""), new HttpResponse(TextWriter.Null));
+        RegistCacheTimmer();
         int sj = 0;
         Conn conn = new Conn();
         conn.ConnOpenmytime();
