@@ -84,15 +84,15 @@ public class CollectTests
     }
 
     [Fact]
-    public void AutocaijiStoresArticlesWithKeyword()
+    public void AutocaijiStoresArticlesWithKeywordOnce()
     {
         string list = Source(out string first, out string second);
         // No page writes collection jobs.
         string id = Site.Sql("insert into Stc_Collect(Title,Sourceurl,infoclass,bianma,Ts,Te,Ks,Ke,Ss,Se,Ns,Ne,QFilter) " +
             $"values('旅游','{list}','0','UTF-8','[t]','[/t]','[k]','[/k]','[s]','[/s]','[n]','[/n]',''); select last_insert_rowid();");
-        Assert.Equal(System.Net.HttpStatusCode.OK, new Site().Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
-        // The given INSERT's columns don't line up with its values: the link lands in Author.
-        Assert.Equal("旅游攻略一|正文一|1", Site.Sql($"select Infoid,Largepicurl,Closeornot from Stc_PublicInfo where Author='{first}'"));
-        Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where Author like '%{second}%' or Author like '%more.htm'"));
+        for (int run = 0; run < 2; run++)
+            Assert.Equal(System.Net.HttpStatusCode.OK, new Site().Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
+        Assert.Equal("旅游攻略一|正文一|1", Site.Sql($"select Infoid,Largepicurl,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
+        Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where SourceUrl like '%{second}%' or SourceUrl like '%more.htm'"));
     }
 }
