@@ -10,8 +10,11 @@ addr=${SITE_ADDR:-127.0.0.1}
 run=${SITE_RUN:-/tmp/site-$addr}
 mkdir -p "$run"
 
+# A connection string of web.config, where the site keeps its settings; as a regex for nginx.
+setting() { grep -o "name=\"$1\" connectionString=\"[^\"]*\"" "$root/web.config" | sed 's/.*connectionString="//;s/"$//'; }
+pattern() { setting "$1" | sed 's/[][\.*^$()+?{}|]/\\&/g'; }
 # The database: the file that the "data" connection string names, made from the schema when missing.
-db="$root$(grep -o 'name="data" connectionString="[^"]*"' "$root/web.config" | sed 's/.*connectionString="//;s/"$//')"
+db="$root$(setting data)"
 [ -f "$db" ] || sqlite3 "$db" < "$root/data/schema.sql"
 
 python3 "$here/stubs/topserver.py" "$addr" >"$run/topserver.out" 2>&1 &
@@ -49,6 +52,11 @@ http {
   server {
     listen $addr:80;
     root $root;
+    # The page names the pages build their links from (list, listproduct, the suffix url), as read
+    # from web.config at this start: /<list>/?N<url>, /<listproduct>.aspx<url>, /<listproduct>_N.aspx<url>.
+    if (\$args ~ "^(?<sid>[0-9]+)$(pattern url)\$") { rewrite "^/$(pattern list)/\$" /list.aspx?sid=\$sid? last; }
+    rewrite "^/$(pattern listproduct)\.aspx$(pattern url)\$" /default.aspx last;
+    rewrite "^/$(pattern listproduct)_([0-9]+)\.aspx$(pattern url)\$" /default.aspx?pageid=\$1? last;
     location / {
       fastcgi_pass unix:$run/fcgi.sock;
       fastcgi_index default.aspx;
