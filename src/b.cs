@@ -113,8 +113,9 @@ public class CacheTimer
     {
         if (HttpContext.Current.Cache[cacheKeyName] == null)
             HttpContext.Current.Cache.Add(cacheKeyName, '1', null, DateTime.Now.AddSeconds(300), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.High,
-                // Mono holds the cache's lock while it calls a removal callback: the callback's work runs on a pool thread.
-                (k, v, r) => System.Threading.ThreadPool.QueueUserWorkItem(o => CacheItemOnRemoved(k, v, r)));
+                // Mono holds the cache's lock while it calls a removal callback: the callback's work runs on a pool thread,
+                // and, as in the cache, an exception in it goes no further (on a pool thread it would end the site).
+                (k, v, r) => System.Threading.ThreadPool.QueueUserWorkItem(o => { try { CacheItemOnRemoved(k, v, r); } catch { } }));
 
     }
     protected void CacheItemOnRemoved(string key, object value, System.Web.Caching.CacheItemRemovedReason reason)

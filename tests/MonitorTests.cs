@@ -21,6 +21,8 @@ public class MonitorTests
         var env = new Dictionary<string, string> { ["SITE_ADDR"] = "127.0.0.11", ["SITE_RUN"] = dir + "/run", ["SITE_FAKETIME"] = "@2024-01-01 08:50:00 x20" };
         Run("cp", env, "-r", Site.Root, dir + "/root");
         Run("sqlite3", env, dir + "/root/data/#qian81#.data", "delete from monitor; insert into monitor(yx,sj) values (1,9)");
+        // Without a 404 page, that request fails: the site goes on answering.
+        File.Delete(dir + "/root/404.aspx");
         try
         {
             Run(Repo + "/scripts/start.sh", env, dir + "/root");
@@ -33,6 +35,8 @@ public class MonitorTests
                 log = File.ReadAllText(dir + "/run/access.log");
             }
             Assert.Contains("GET /9 ", log);
+            await Task.Delay(2000);
+            Assert.Equal(System.Net.HttpStatusCode.OK, (await client.GetAsync("http://127.0.0.11/html/message.aspx")).StatusCode);
         }
         finally
         {
