@@ -40,7 +40,7 @@ public partial class install : System.Web.UI.Page
             {
                 Label3.Text = "【<span class=\"ok\">×</span>】主机无.net2.0功能";
             }
-            if (Label2.Text == "【<span class=\"on\">√</span>】Sys/Install目录可写" && Label4.Text == "【<span class=\"on\">√</span>】Sys/Install目录已删除")
+            if (Label2.Text == "【<span class=\"on\">√</span>】Sys/Install目录可写" && Label4.Text == "【<span class=\"on\">√</span>】Sys/Install目录已删除" && conn.Count("select count(*) from quaravio_admin") == 0)
             {
                 Label1.Text = "【<span class=\"on\">√</span>】符合安装要求，可以进行以下配置！";
                 Submit1.Disabled = false;
@@ -56,6 +56,11 @@ public partial class install : System.Web.UI.Page
  
     protected void Submit1_ServerClick(object sender, EventArgs e)
 	{
+        if (conn.Count("select count(*) from quaravio_admin") > 0)
+        {
+            Jscript.Alert("系统已经安装，无法再次安装！");
+            return;
+        }
         string svalue =Clean.Encode(adminuser.Value.ToString());
         string spass = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("" + Clean.Encode(adminpass.Value).ToString() + "", "MD5");
 

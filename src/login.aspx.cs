@@ -27,6 +27,7 @@ public partial class login : System.Web.UI.Page
             Jscript.Alert("用户名或密码错误！");
             return;
         }
+        FormsAuthentication.SetAuthCookie(name, false);
         foreach (string cookie in new string[] { "AdminName", "manage", "loginname", "loginok", "JBP2P_manager", "qian81", TC.cookie })
         {
             Response.Cookies.Add(new HttpCookie(cookie, Server.UrlEncode(name)) { Path = "/" });

@@ -8,6 +8,9 @@ public class AdminTests
 
     static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text)));
 
+    /// <summary>Where a request for <paramref name="path"/> is sent, without the query.</summary>
+    static string Redirect(Site site, string path) => site.Get(path).Headers.Location?.OriginalString.Split('?')[0];
+
     static string[] CookieNames(Site site) => site.Cookies.GetAllCookies().Select(c => c.Name).ToArray();
 
     static string LogIn(Site site, string name, string pass) =>
@@ -21,23 +24,29 @@ public class AdminTests
         Regex.Match(admin.Text("/inadmin/adminclass.aspx"), @"name=""(Repeater1\$ctl\d+)\$idnum""[^>]*/>" + name + "<").Groups[1].Value;
 
     [Fact]
-    public void InstallPassesItsFolderChecksAndCreatesTheFirstAdministrator()
+    public void InstallPassesItsFolderChecksAndCreatesTheFirstAdministratorOnly()
     {
+        Site.Sql("delete from quaravio_admin");
         var site = new Site();
         string form = site.Text("/install.aspx");
         Assert.Contains("符合安装要求", form);
         Assert.DoesNotContain("disabled", form);
         string name = Site.Unique("inst");
-        string page = site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw1" });
+        string page = site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw1" }, page: form);
         Assert.Contains("document.location='/inadmin'", page);
         Assert.Equal(Md5("pw1"), Site.Sql($"select adminpass from quaravio_admin where adminuser='{name}'"));
+
+        // Once installed, the form stays shut, and posting it as first shown adds nobody.
+        Assert.Contains("不符合安装要求", site.Text("/install.aspx"));
+        Assert.Contains("系统已经安装", new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name + "x", ["adminpass"] = "pw1" }, page: form));
+        Assert.Equal("1", Site.Sql("select count(*) from quaravio_admin"));
     }
 
     [Fact]
     public void EveryLoginPageLogsTheInstalledAdministratorIn()
     {
         string name = Site.Unique("log");
-        new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw2" });
+        Site.Installed(name, "pw2");
         foreach (string path in new[] { "/index.aspx", "/login.aspx", "/inadmin/login.aspx", "/inadmin/Login.aspx", "/inadmin/login_1.aspx", "/WebRebateProgram/admin_login.aspx", "/WebRebateProgram/admin_Login.aspx" })
         {
             var site = new Site();
@@ -51,13 +60,13 @@ public class AdminTests
     public void WrongNameOrPasswordShowsAMessageAndSetsNoCookie()
     {
         string name = Site.Unique("bad");
-        new Site().Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "right" });
+        Site.Installed(name, "right");
         foreach (var (user, pass) in new[] { (name, "wrong"), (Site.Unique("nobody"), "right") })
         {
             var site = new Site();
             Assert.Contains("用户名或密码错误", LogIn(site, user, pass));
             Assert.DoesNotContain("AdminName", CookieNames(site));
-            Assert.Contains("document.location='../index.aspx'", site.Text("/inadmin/default.aspx"));
+            Assert.Equal("/index.aspx", Redirect(site, "/inadmin/default.aspx"));
         }
     }
 
@@ -110,8 +119,25 @@ public class AdminTests
 
         Assert.Contains("top.location.href='admin_login.aspx'", admin.Postback("/WebRebateProgram/admin_top.aspx", "ImageButton1.x"));
         Assert.DoesNotContain("AdminName", CookieNames(admin));
-        Assert.Contains("document.location='admin_login.aspx'", admin.Text("/WebRebateProgram/admin_top.aspx"));
-        Assert.Contains("document.location='admin_Login.aspx'", admin.Text("/WebRebateProgram/admin_left.aspx"));
+        Assert.Equal("/index.aspx", Redirect(admin, "/WebRebateProgram/admin_top.aspx"));
+        Assert.Equal("/index.aspx", Redirect(admin, "/inadmin/default.aspx"));
+    }
+
+    [Fact]
+    public void AdminFoldersAnswerOnlyALoggedInAdministrator()
+    {
+        // A visitor who sets the cookies the pages read himself, and posts back a form an administrator was given.
+        var admin = Site.Admin();
+        var visitor = new Site();
+        foreach (string cookie in new[] { "AdminName", "manage", "admin", "loginname", "loginok", "JBP2P_manager", "qian81" })
+            visitor.Cookies.Add(new Uri(Site.Url), new System.Net.Cookie(cookie, "x"));
+        string name = Site.Unique("intruder");
+        visitor.Postback("/WebRebateProgram/admin_addadmin.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw" }, page: admin.Text("/WebRebateProgram/admin_addadmin.aspx"));
+        Assert.Equal("0", Site.Sql($"select count(*) from [admin] where name='{name}'"));
+        foreach (string path in new[] { "/inadmin/addapi.aspx", "/inadmin/url.aspx", "/inadmin/backup.aspx", "/WebRebateProgram/admin_siterobots.aspx" })
+            Assert.Equal("/index.aspx", Redirect(visitor, path));
+        foreach (string path in new[] { "/inadmin/login.aspx", "/inadmin/Login.aspx", "/inadmin/login_1.aspx", "/WebRebateProgram/admin_login.aspx", "/WebRebateProgram/admin_Login.aspx" })
+            Assert.Equal(System.Net.HttpStatusCode.OK, visitor.Get(path).StatusCode);
     }
 
     [Fact]

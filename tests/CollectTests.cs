@@ -90,8 +90,9 @@ public class CollectTests
         // No page writes collection jobs.
         string id = Site.Sql("insert into Stc_Collect(Title,Sourceurl,infoclass,bianma,Ts,Te,Ks,Ke,Ss,Se,Ns,Ne,QFilter) " +
             $"values('旅游','{list}','0','UTF-8','[t]','[/t]','[k]','[/k]','[s]','[/s]','[n]','[/n]',''); select last_insert_rowid();");
+        var admin = Site.Admin();
         for (int run = 0; run < 2; run++)
-            Assert.Equal(System.Net.HttpStatusCode.OK, new Site().Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
+            Assert.Equal(System.Net.HttpStatusCode.OK, admin.Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
         Assert.Equal("旅游攻略一|正文一|1", Site.Sql($"select Infoid,Largepicurl,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
         Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where SourceUrl like '%{second}%' or SourceUrl like '%more.htm'"));
     }

@@ -89,13 +89,16 @@ public class Site
         return output.Trim();
     }
 
-    /// <summary>A client logged in to the admin pages with a fresh administrator, created the way
-    /// install.aspx creates it.</summary>
+    /// <summary>A row of quaravio_admin as install.aspx writes it (install.aspx itself makes only the first).</summary>
+    public static void Installed(string name, string pass) =>
+        Sql($"insert into quaravio_admin(adminuser,adminpass,adminmsg) values ('{name}','{Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(pass)))}','超级管理员！')");
+
+    /// <summary>A client logged in to the admin pages with a fresh administrator.</summary>
     public static Site Admin()
     {
         var site = new Site();
         string name = Unique("admin");
-        site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "secret" });
+        Installed(name, "secret");
         site.Postback("/index.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "secret" });
         return site;
     }

@@ -34,6 +34,7 @@ namespace WebRebateProgram
             myCookie.Value = "";
             myCookie.Expires = System.DateTime.Now.AddYears(-1);
             System.Web.HttpContext.Current.Response.Cookies.Add(myCookie);
+            FormsAuthentication.SignOut();
             Response.Write("<script> if (self == top){parent.location='admin_login.aspx'} else {top.location.href='admin_login.aspx'}</script>");
         }
     }
