@@ -40,12 +40,12 @@ public class admin_addapi : System.Web.UI.Page
         string file = Server.MapPath("/web.config");
         XmlDocument doc = new XmlDocument();
         doc.Load(file);
-        XmlNodeList nodes = doc.DocumentElement.ChildNodes;
+        XmlNodeList nodes = doc.DocumentElement.SelectNodes("*");
         foreach (XmlElement node in nodes)
 		{
 		    if(node.Name.ToLower() == "connectionstrings")
             {
-                XmlNodeList xmlss = node.ChildNodes;
+                XmlNodeList xmlss = node.SelectNodes("add");
                 if(xmlss.Count>0)
                 {
                     foreach(XmlElement xml in xmlss){

@@ -71,13 +71,13 @@ public class admin_editconfig : System.Web.UI.Page
         XmlDoc.XmlResolver = null;
         XmlDoc.Load(xmlSpath);
         // 取得根节点下的所有子节点
-        XmlNodeList xmlNodeConfiguration = XmlDoc.DocumentElement.ChildNodes;
+        XmlNodeList xmlNodeConfiguration = XmlDoc.DocumentElement.SelectNodes("*");
         foreach (XmlElement xmlElForm in xmlNodeConfiguration)
         {
             // 判断节点是"connectionStrings"
             if (xmlElForm.Name.ToLower() == "connectionstrings")
             {
-                XmlNodeList xmlNodeList = xmlElForm.ChildNodes;
+                XmlNodeList xmlNodeList = xmlElForm.SelectNodes("add");
                 if (xmlNodeList.Count > 0)
                 {
                     foreach (XmlElement xmlEl in xmlNodeList)

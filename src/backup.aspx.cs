@@ -44,6 +44,8 @@ public partial class admin_backup : System.Web.UI.Page
             Process Compress = new Process();
             Compress.StartInfo = pInfo;
             Compress.Start();
+            Compress.WaitForExit();
+            Compress.Close();
 
             Jscript.Alert("备份成功！");
             Jscript.Url("" + Request.Url.AbsoluteUri + "");

@@ -42,9 +42,8 @@ public partial class admin_url : System.Web.UI.Page
     {
         string savepath;
         savepath = Server.MapPath("../web.config");
-        StreamWriter sw = new StreamWriter(savepath, false, Encoding.Default);
 
-        Hidden1.Value =Hidden1.Value.Replace("" +Publicconfig.url, "" + url.Value);
+        Hidden1.Value =text.Textpath("../web.config").Replace("" +Publicconfig.url, "" + url.Value);
 
         Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.list, "/" + this.list.Value);
         Hidden1.Value = Hidden1.Value.Replace("/" + Publicconfig.news, "/" + news.Value);
@@ -55,7 +54,7 @@ public partial class admin_url : System.Web.UI.Page
 
         Hidden1.Value = Hidden1.Value.Replace("" + Publicconfig.url+ "/#qian81#.data", "" + url.Value + "/_qian81_.data");
 
-
+        StreamWriter sw = new StreamWriter(savepath, false, Encoding.Default);
         sw.Write(Hidden1.Value);
         sw.Close();
 
@@ -64,12 +63,12 @@ public partial class admin_url : System.Web.UI.Page
         XmlDocument xmlDoc = new XmlDocument();
 
         xmlDoc.Load(xmlFile);
-        XmlNodeList j = xmlDoc.DocumentElement.ChildNodes;
+        XmlNodeList j = xmlDoc.DocumentElement.SelectNodes("*");
         foreach (XmlElement j1 in j)
         {
             if (j1.Name.ToLower() == "add")
             {
-                XmlNodeList k = j1.ChildNodes;
+                XmlNodeList k = j1.SelectNodes("add");
                 if (k.Count > 0)
                 {
                     

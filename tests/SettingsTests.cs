@@ -15,6 +15,8 @@ public class SettingsTests
         return page;
     }
 
+    static readonly string Config = Path.Combine(Site.Root, "web.config");
+
     [Fact]
     public void EditconfigShowsAndSavesTheSettingsTheSiteReadsAndTheSnippet()
     {
@@ -61,17 +63,30 @@ public class SettingsTests
     public void UrlRewritesWebConfigAndPublicconfig()
     {
         var admin = Site.Admin();
+        string publicconfig = Path.Combine(Site.Root, "bin", "publicconfig.config"), oldConfig = File.ReadAllText(Config), oldPublic = File.ReadAllText(publicconfig);
         try
         {
-            admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".htm", ["news"] = "wenzhang" });
+            // web.config changes after the page was shown: saving the page keeps that change.
+            string page = admin.Text("/inadmin/url.aspx");
+            File.WriteAllText(Config, oldConfig.Replace("\"示例商城\"", "\"网址测试标题\""));
+            Saved(new Site(), "/default.aspx", "<title>网址测试标题</title>");
+            admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".htm", ["news"] = "wenzhang" }, page: page);
             Assert.Equal(".htm", Value(Saved(admin, "/inadmin/url.aspx", "value=\".htm\""), "url"));
-            string config = File.ReadAllText(Path.Combine(Site.Root, "bin", "publicconfig.config"));
+            Assert.Contains("\"网址测试标题\"", File.ReadAllText(Config));
+            string config = File.ReadAllText(publicconfig);
             Assert.Contains("<add key=\"url\" value=\".htm\" />", config);
             Assert.Contains("<add key=\"news\" value=\"wenzhang\" />", config);
+
+            // With an empty suffix saved, the next save fails before it writes: web.config stays whole.
+            admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = "" });
+            Saved(admin, "/inadmin/url.aspx", "id=\"url\" type=\"text\" value=\"\"");
+            admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".htm" });
+            Assert.Contains("<add name=\"url\" connectionString=\"\" />", File.ReadAllText(Config));
         }
         finally
         {
-            admin.Postback("/inadmin/url.aspx", "Submit1", new() { ["url"] = ".html", ["news"] = "news" });
+            File.WriteAllText(Config, oldConfig);
+            File.WriteAllText(publicconfig, oldPublic);
             Saved(admin, "/inadmin/url.aspx", "value=\".html\"");
         }
     }

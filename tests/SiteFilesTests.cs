@@ -25,7 +25,8 @@ public class SiteFilesTests
     {
         var admin = Site.Admin();
         string name = Site.Unique("img") + ".jpg", page = "/WebRebateProgram/admin_upimage.aspx";
-        admin.Postback(page, "Submit1", files: new() { ["File1"] = (name, Jpeg) });
+        // A folder's upload names the file with its folder: the image goes into images/ all the same.
+        admin.Postback(page, "Submit1", files: new() { ["File1"] = ("album/" + name, Jpeg) });
         Assert.Contains($"<option value=\"{name}\">", admin.Text(page));
         admin.Postback(page, "Submit3", new() { ["ListBox1"] = name });
         Assert.DoesNotContain(name, admin.Text(page));

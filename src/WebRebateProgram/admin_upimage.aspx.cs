@@ -40,7 +40,7 @@ namespace WebRebateProgram
         protected void Submit1_ServerClick(object sender, EventArgs e)
         {
             string fileName = File1.PostedFile.FileName;
-            string lastName = fileName.Substring(fileName.LastIndexOf("\\") + 1);
+            string lastName = fileName.Substring(fileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
             string name = lastName.Substring(lastName.LastIndexOf("."));
             string file = ",.jpg.jpeg.gif.png.bmp.";
             try
