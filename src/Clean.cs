@@ -98,10 +98,16 @@ public class Clean
             SelectCommand = selectCommand
         };
         DataSet dataSet = new DataSet();
-        adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27052));
-        // The connection is closed right after Fill; the DataSet holds the rows offline. An
-        // exception in Fill skips this close.
-        conn.ConnClose();
+        // The connection is closed right after Fill, also when Fill fails; the DataSet holds the
+        // rows offline.
+        try
+        {
+            adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27052));
+        }
+        finally
+        {
+            conn.ConnClose();
+        }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27064)].Rows.Count > 0)
         {
             for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27208)].Rows.Count; num++)
@@ -167,8 +173,14 @@ public class Clean
             SelectCommand = selectCommand
         };
         DataSet dataSet = new DataSet();
-        adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28024));
-        conn.ConnClose();
+        try
+        {
+            adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28024));
+        }
+        finally
+        {
+            conn.ConnClose();
+        }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28036)].Rows.Count > 0)
         {
             for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28180)].Rows.Count; num++)
@@ -229,8 +241,14 @@ public class Clean
             SelectCommand = selectCommand
         };
         DataSet dataSet = new DataSet();
-        adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28896));
-        conn.ConnClose();
+        try
+        {
+            adapter.Fill(dataSet, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28896));
+        }
+        finally
+        {
+            conn.ConnClose();
+        }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28908)].Rows.Count > 0)
         {
             for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29052)].Rows.Count; num++)
@@ -345,29 +363,27 @@ public class Clean
                 // window.
                 do
                 {
-                    // The start argument is num4 - 1; if num4 is 0 this becomes -1, and
-                    // LastIndexOf then throws.
-                    num4 = str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29726), num4 - 1, num4 - startindex);
+                    // Nothing lies before a hit at the start of the window.
+                    num4 = num4 > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29726), num4 - 1, num4 - startindex) : -1;
                 }
                 while ((num4 != -1) && (str.Substring(num4 + 1, 1) == nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29732)));
                 // Finds the nearest closing marker before the hit within the same window.
                 // Comparing the two positions below decides whether the hit sits inside an open
                 // construct; if the opener is later than the closer, the hit is skipped.
-                num3 = str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29738), index - 1, index - startindex);
+                num3 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29738), index - 1, index - startindex) : -1;
                 // Also true when both searches return -1, so a hit with no markers before it in
                 // the window takes this branch.
                 if (num4 <= num3)
                 {
-                    num4 = str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29744), index - 1, index - startindex);
+                    num4 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29744), index - 1, index - startindex) : -1;
                     // A marker just before the hit whose next character differs from the literal
                     // leads to a further check. Otherwise the code falls through to the
                     // closing-marker test.
                     if ((num4 != -1) && (str.Substring(num4 + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29750)))
                     {
-                        // Both this test and Substring(num4 + 3, 3) assume at least six characters
-                        // follow num4. Near the end of the text, Substring throws
-                        // ArgumentOutOfRangeException instead of returning false.
-                        if ((str.Substring(num4 + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29756)) && (str.Substring(num4 + 3, 3) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29762)))
+                        // Near the end of the text, fewer than three characters after num4 + 3
+                        // count as different.
+                        if ((str.Substring(num4 + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29756)) && (str.Length < num4 + 6 || str.Substring(num4 + 3, 3) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29762)))
                         {
                             strFix = htmlcode.Substring(index, keyword.Length);
                             htmlcode = htmlcode.Remove(index, keyword.Length);
@@ -390,7 +406,7 @@ public class Clean
                             startindex = index + keyword.Length;
                         }
                     }
-                    else if ((num3 = str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29874), index - 1, index - startindex)) != -1)
+                    else if ((num3 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29874), index - 1, index - startindex) : -1) != -1)
                     {
                         // Checks two characters after the first '<' at or after startindex, not
                         // the one nearest the hit. If there is no '<', IndexOf gives -1 and the
@@ -442,14 +458,14 @@ public class Clean
     public static bool CheckInputStrIsSafe(string output)
     {
         // The blacklist is read from a connection-string entry and split on '|'. Any listed term
-        // found anywhere in output, matched ordinally and case-sensitively, fails the check. An
-        // empty entry is found in every string, so a stray '|' makes every input fail.
+        // found anywhere in output, in any letter case, fails the check. An empty entry is found
+        // in every string, so a stray '|' makes every input fail.
         string connectionString = ConfigurationManager.ConnectionStrings[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29704)].ConnectionString.ToString();
         string[] strArray = connectionString.Split(new char[] { '|' });
         for (int i = 0; i < strArray.Length; i++)
         {
             // The first hit returns at once; later terms are not checked.
-            if (output.IndexOf(strArray[i]) > -1)
+            if (output.IndexOf(strArray[i], StringComparison.OrdinalIgnoreCase) > -1)
             {
                 return false;
             }

@@ -51,26 +51,44 @@ public class Conn
     public void Cmd(string strcmd)
     {
         ConnOpen();
-        comm = new OleDbCommand(strcmd, conn);
-        comm.ExecuteNonQuery();
-        ConnClose();
+        try
+        {
+            comm = new OleDbCommand(strcmd, conn);
+            comm.ExecuteNonQuery();
+        }
+        finally
+        {
+            ConnClose();
+        }
     }
     public String Cmdid(string strcmd)
     {
         ConnOpen();
-        comm = new OleDbCommand(strcmd, conn);
-        string atrrk = comm.ExecuteScalar().ToString();
-        ConnClose();
-        return atrrk;
+        try
+        {
+            comm = new OleDbCommand(strcmd, conn);
+            string atrrk = Convert.ToString(comm.ExecuteScalar());
+            return atrrk;
+        }
+        finally
+        {
+            ConnClose();
+        }
 
     }
     public Int32 Count(string strcmd)
     {
         ConnOpen();
-        comm = new OleDbCommand(strcmd, conn);
-        Int32 s = Convert.ToInt32(comm.ExecuteScalar());
-        ConnClose();
-        return s;
+        try
+        {
+            comm = new OleDbCommand(strcmd, conn);
+            Int32 s = Convert.ToInt32(comm.ExecuteScalar());
+            return s;
+        }
+        finally
+        {
+            ConnClose();
+        }
 
     }
     public OleDbDataReader Xiandatadr(string strcmd)
@@ -89,28 +107,50 @@ public class Conn
         da = new OleDbDataAdapter();
         da.SelectCommand = comm;
         ds = new DataSet();
-        da.Fill(ds);
-        ConnClose();
+        try
+        {
+            da.Fill(ds);
+        }
+        finally
+        {
+            ConnClose();
+        }
         return ds;
 
     }
     public bool yanemail(string strOleDb)
     {
         Xiandatadr(strOleDb);
-        if (dr.Read())
-            return true;
-        else
-            return false;
+        try
+        {
+            if (dr.Read())
+                return true;
+            else
+                return false;
+        }
+        finally
+        {
+            dr.Close();
+            ConnClose();
+        }
     }
     public bool yan(string strOleDb)
     {
         ConnOpen();
         comm = new OleDbCommand(strOleDb, conn);
         dr = comm.ExecuteReader();
-        if (dr.Read())
-            return true;
-        else
-            return false;
+        try
+        {
+            if (dr.Read())
+                return true;
+            else
+                return false;
+        }
+        finally
+        {
+            dr.Close();
+            ConnClose();
+        }
     }
     public void Drop(DropDownList DropDownList1, string strsql, string strtext, string strword)
     {
@@ -130,9 +170,8 @@ public class Conn
         string sj2 = random1.Next(1, 50).ToString();
         int i2 = Convert.ToInt32(sj2.ToString());
         int i3 = i1 + i2;
-        HttpCookie Cookie = new HttpCookie("yanzheng");
-        Cookie.Value = "" + i3 + "";
-        HttpContext.Current.Response.Cookies.Add(Cookie);
+        // 答案只留在服务器端的会话里
+        HttpContext.Current.Session["yanzheng"] = "" + i3 + "";
         label1.Text = "" + i1 + "+" + i2 + "=";
     }
 
@@ -155,9 +194,15 @@ public class Conn
     public void Cmdmytime(string strcmd)
     {
         ConnOpenmytime();
-        comm = new OleDbCommand(strcmd, connmytime);
-        comm.ExecuteNonQuery();
-        ConnClosemytime();
+        try
+        {
+            comm = new OleDbCommand(strcmd, connmytime);
+            comm.ExecuteNonQuery();
+        }
+        finally
+        {
+            ConnClosemytime();
+        }
     }
     public void ConnClosemytime()
     {

@@ -21,8 +21,8 @@ public class MyWebClient : WebClient
     protected override WebRequest GetWebRequest(Uri address)
     {
         HttpWebRequest wr = (HttpWebRequest)base.GetWebRequest(address);
-        wr.Timeout = 1000 * Timeout;
-        wr.ReadWriteTimeout = 1000 * Timeout;
+        wr.Timeout = Timeout;
+        wr.ReadWriteTimeout = Timeout;
         return wr;
     }
 }

@@ -40,7 +40,9 @@ public class Publicconfig
                         break;
                     case 2:
                         str = str.Substring(str.ToLower().IndexOf(start.ToLower()) + start.Length, str.Length - str.ToLower().IndexOf(start.ToLower()) - start.Length);
-                        str = str.Substring(0, str.ToLower().IndexOf(last.ToLower()));
+                        // An end marker found only before the start one cuts nothing.
+                        if (str.ToLower().IndexOf(last.ToLower()) >= 0)
+                            str = str.Substring(0, str.ToLower().IndexOf(last.ToLower()));
                         break;
                     case 3:
                         str = str.Substring(str.ToLower().LastIndexOf(start.ToLower()), str.Length - str.ToLower().LastIndexOf(start.ToLower()));
@@ -48,7 +50,8 @@ public class Publicconfig
                         break;
                     case 4:
                         str = str.Substring(str.ToLower().LastIndexOf(start.ToLower()) + start.Length, str.Length - str.ToLower().LastIndexOf(start.ToLower()) - start.Length);
-                        str = str.Substring(0, str.ToLower().LastIndexOf(last.ToLower()));
+                        if (str.ToLower().LastIndexOf(last.ToLower()) >= 0)
+                            str = str.Substring(0, str.ToLower().LastIndexOf(last.ToLower()));
                         break;
                     case 5:
                         str = str.Substring(str.ToLower().IndexOf(start.ToLower()), str.Length - str.ToLower().IndexOf(start.ToLower()));
@@ -56,7 +59,8 @@ public class Publicconfig
                         break;
                     case 6:
                         str = str.Substring(str.ToLower().IndexOf(start.ToLower()) + start.Length, str.Length - str.ToLower().IndexOf(start.ToLower()) - start.Length);
-                        str = str.Substring(0, str.ToLower().LastIndexOf(last.ToLower()));
+                        if (str.ToLower().LastIndexOf(last.ToLower()) >= 0)
+                            str = str.Substring(0, str.ToLower().LastIndexOf(last.ToLower()));
                         break;
 
                 }
@@ -106,15 +110,17 @@ public class Publicconfig
 
 
             System.Net.WebRequest request = System.Net.WebRequest.Create(strUrl);
-            System.Net.WebResponse response = request.GetResponse();
-            Stream responseStream = response. //获得响应的字符串流
-            GetResponseStream();
-            StreamReader sr = new StreamReader(
-            responseStream, //Response流
-            System.Text.Encoding.Default             //要使用的字符编码
-            );
+            using (System.Net.WebResponse response = request.GetResponse())
+            {
+                Stream responseStream = response. //获得响应的字符串流
+                GetResponseStream();
+                StreamReader sr = new StreamReader(
+                responseStream, //Response流
+                System.Text.Encoding.Default             //要使用的字符编码
+                );
 
-            return sr.ReadToEnd();
+                return sr.ReadToEnd();
+            }
         }
         catch
         {
@@ -128,17 +134,19 @@ public class Publicconfig
 
 
             System.Net.WebRequest request = System.Net.WebRequest.Create(strUrl);
-            System.Net.WebResponse response = request.GetResponse();
-            Stream responseStream = response. //获得响应的字符串流
-            GetResponseStream();
-            StreamReader sr = new StreamReader(
-                               responseStream, //Response流
-                               bianma == "GB2312" ? System.Text.Encoding.Default : System.Text.Encoding.UTF8            //要使用的字符编码
-                               );
+            using (System.Net.WebResponse response = request.GetResponse())
+            {
+                Stream responseStream = response. //获得响应的字符串流
+                GetResponseStream();
+                StreamReader sr = new StreamReader(
+                                   responseStream, //Response流
+                                   bianma == "GB2312" ? System.Text.Encoding.Default : System.Text.Encoding.UTF8            //要使用的字符编码
+                                   );
 
-            string html = sr.ReadToEnd();
-            response.Close();   //释放连接
-            return html;
+                string html = sr.ReadToEnd();
+                response.Close();   //释放连接
+                return html;
+            }
         }
         catch
         {

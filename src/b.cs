@@ -42,8 +42,8 @@ public Upfile()
         // Keeps only the part after the last backslash, because some browsers post the full client
         // path.
         string czm = lFileName.Substring(lFileName.LastIndexOf('\\') + 1);
-        // A name without a dot makes LastIndexOf return -1, and Substring then throws.
-        string houzh = czm.Substring(czm.LastIndexOf('.'));
+        // A name without a dot has no extension, and fails the type check below.
+        string houzh = czm.LastIndexOf('.') < 0 ? "" : czm.Substring(czm.LastIndexOf('.'));
 
 
         // The "ext" setting is appended directly after ".bmp". It must begin with '|' or its first
@@ -69,6 +69,7 @@ public Upfile()
                 image.Dispose();
                 return "";
             }
+            image.Dispose();
 
         }
         catch
@@ -77,8 +78,8 @@ public Upfile()
             return "";
         }
 
-        // Contains compares exactly, so ".JPG" passes only if it is listed in that case.
-        if (!FileCfg.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Contains(houzh))//上传文件扩展名限制   
+        // The extension is compared without regard to case, so ".JPG" passes as ".jpg" does.
+        if (!FileCfg.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Contains(houzh, StringComparer.OrdinalIgnoreCase))//上传文件扩展名限制   
         {
             message.Text = "您选择的文件类型不受支持,请更换或压缩文件格式 <br> 支持的源文件格式：" + System.Configuration.ConfigurationManager.ConnectionStrings["ext"].ConnectionString.ToString();
             return "";
@@ -125,35 +126,40 @@ public class CacheTimer
         int sj = 0;
         Conn conn = new Conn();
         conn.ConnOpenmytime();
-        OleDbCommand da1 = new OleDbCommand("SELECT * from monitor where yx = 1 order by id ", conn.connmytime);
-        OleDbDataAdapter oada1 = new OleDbDataAdapter();
-        oada1.SelectCommand = da1;
-        DataSet mydata1 = new DataSet();
-        oada1.Fill(mydata1, "myset1");
-        if (mydata1.Tables["myset1"].Rows.Count != 0)
+        try
         {
-            for (int i = 0; i < mydata1.Tables["myset1"].Rows.Count; i++)
+            OleDbCommand da1 = new OleDbCommand("SELECT * from monitor where yx = 1 order by id ", conn.connmytime);
+            OleDbDataAdapter oada1 = new OleDbDataAdapter();
+            oada1.SelectCommand = da1;
+            DataSet mydata1 = new DataSet();
+            oada1.Fill(mydata1, "myset1");
+            if (mydata1.Tables["myset1"].Rows.Count != 0)
             {
-                // sj holds an hour from 0 to 23 from rows where yx = 1. The same number is used as
-                // the requested path.
-                sj = Convert.ToInt32(mydata1.Tables["myset1"].Rows[i]["sj"].ToString());
-                // Requests are made only for this timer's key. Removal of other items with the
-                // same callback does nothing.
-                if (key == cacheKeyName)
+                for (int i = 0; i < mydata1.Tables["myset1"].Rows.Count; i++)
                 {
-                    // This fires only within the first seven minutes of the hour stored in sj.
-                    // With a 300-second expiry, that window is usually hit once per hour.
-                    if (System.DateTime.Now.Hour == sj && System.DateTime.Now.Minute <= 6)
+                    // sj holds an hour from 0 to 23 from rows where yx = 1. The same number is used as
+                    // the requested path.
+                    sj = Convert.ToInt32(mydata1.Tables["myset1"].Rows[i]["sj"].ToString());
+                    // Requests are made only for this timer's key. Removal of other items with the
+                    // same callback does nothing.
+                    if (key == cacheKeyName)
                     {
-                        WebClient wb = new WebClient();
-                        wb.DownloadData("http://" + HttpContext.Current.Request.Url.Host + "/" + sj + "");
+                        // This fires only within the first seven minutes of the hour stored in sj.
+                        // With a 300-second expiry, that window is usually hit once per hour.
+                        if (System.DateTime.Now.Hour == sj && System.DateTime.Now.Minute <= 6)
+                        {
+                            WebClient wb = new WebClient();
+                            wb.DownloadData("http://" + HttpContext.Current.Request.Url.Host + "/" + sj + "");
 
+                        }
                     }
                 }
             }
         }
-        // Close is skipped if the query or a download throws.
-        conn.ConnClosemytime();
+        finally
+        {
+            conn.ConnClosemytime();
+        }
     }
     protected void RequestWebPage()
     {

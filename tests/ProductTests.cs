@@ -19,8 +19,9 @@ public class ProductTests
     public void AddProductStoresItAndSavesThePictureWhereTheRowSays()
     {
         string name = Site.Unique("商品");
+        // An allowed type in capitals, as cameras name their files.
         Site.Admin().Postback("/inadmin/addproduct.aspx", "Submit1", new() { ["productname"] = name, ["productprice"] = "12.5" },
-            new() { ["productpic"] = ("p.bmp", Bmp(2, 2)) });
+            new() { ["productpic"] = ("P.BMP", Bmp(2, 2)) });
         Assert.Equal(Bmp(2, 2), File.ReadAllBytes(PicturePath($"qianImg from qiangoods where qianName='{name}'")));
     }
 
@@ -28,7 +29,7 @@ public class ProductTests
     public void AddProductRejectsNonImageOversizeAndUnlistedTypes()
     {
         var site = Site.Admin();
-        foreach (var (file, data, message) in new[] { ("a.bmp", new byte[] { 1, 2, 3 }, "无效的图片文件"), ("b.bmp", Bmp(300, 600), "图片文件过大"), ("c.tif", Bmp(2, 2), "文件类型不受支持") })
+        foreach (var (file, data, message) in new[] { ("a.bmp", new byte[] { 1, 2, 3 }, "无效的图片文件"), ("b.bmp", Bmp(300, 600), "图片文件过大"), ("c.tif", Bmp(2, 2), "文件类型不受支持"), ("d", Bmp(2, 2), "文件类型不受支持") })
         {
             string name = Site.Unique("坏图");
             Assert.Contains(message, site.Postback("/inadmin/addproduct.aspx", "Submit1", new() { ["productname"] = name }, new() { ["productpic"] = (file, data) }));
