@@ -57,6 +57,11 @@ public class admin_adminproduct : System.Web.UI.Page
         if (e.CommandName == "del")
         {
             HtmlInputHidden picurl = (HtmlInputHidden)e.Item.FindControl("picurl");
+            sq.ConnOpen();
+            System.Data.OleDb.OleDbCommand piccmd = new System.Data.OleDb.OleDbCommand("select picurl from product where pid=?", sq.conn);
+            piccmd.Parameters.AddWithValue("@pid", id);
+            picurl.Value = "" + piccmd.ExecuteScalar();   //图片路径取自该商品的记录，不取客户端回传的值
+            sq.ConnClose();
             if (picurl.Value == "")
             {
             }
