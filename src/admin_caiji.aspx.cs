@@ -116,7 +116,7 @@ public partial class admin_caiji : System.Web.UI.Page
                      MatchCollection yulanimg = heeImg.Matches(_headimg1);  //创建匹配集合
                      foreach (Match MyItem in yulanimg)    //将匹配引用抛出
                      {//去除加载数据
-                         _headimg1 = _headimg1.Replace("" + MyItem.Groups["src1"].Value + "", "").Replace("" + MyItem.Groups["src2"].Value + "", "");
+                         _headimg1 = _headimg1.Replace("" + MyItem.Value + "", "");
                          
                      }
                   
@@ -185,7 +185,7 @@ public partial class admin_caiji : System.Web.UI.Page
                      MatchCollection yulanimg = heeImg.Matches(_headimg1);  //创建匹配集合
                      foreach (Match MyItem in yulanimg)    //将匹配引用抛出
                      {//去除加载数据
-                         _headimg1 = _headimg1.Replace("" + MyItem.Groups["src1"].Value + "", "").Replace("" + MyItem.Groups["src2"].Value + "", "");
+                         _headimg1 = _headimg1.Replace("" + MyItem.Value + "", "");
                          
                      }
                   

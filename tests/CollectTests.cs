@@ -4,8 +4,9 @@ using Xunit;
 public class CollectTests
 {
     /// <summary>A source site on the site's own address: a list page (its first entry is the
-    /// header the pages skip) with two articles, the second without the keyword 旅游 in its title.</summary>
-    private static string Source(out string first, out string second)
+    /// header the pages skip) with two articles, the second without the keyword 旅游 in its title;
+    /// <paramref name="body"/>: the first one's text.</summary>
+    private static string Source(out string first, out string second, string body = "正文一")
     {
         string dir = Site.Unique("caiji"), web = Site.Url + "/" + dir + "/";
         Directory.CreateDirectory(Path.Combine(Site.Root, dir));
@@ -15,7 +16,7 @@ public class CollectTests
             $"<tr><td width=\"80%\" align=\"left\" valign=\"middle\"><a href=\"{first}\">一</a></td></tr>\n" +
             $"<tr><td width=\"80%\" align=\"left\" valign=\"middle\"><a href=\"{second}\">二</a></td></tr></table>\n" +
             $"<a href=\"{web}more.htm\" insert-target-url=\"true\">更多</a>\n<a href=\"{first}\" insert-target-url=\"true\">一</a>\n<a href=\"{second}\" insert-target-url=\"true\">二</a>\n");
-        File.WriteAllText(Path.Combine(Site.Root, dir, "a1.htm"), "[t]旅游攻略一[/t][k]关键词一[/k][s]描述一[/s][n]正文一[/n]");
+        File.WriteAllText(Path.Combine(Site.Root, dir, "a1.htm"), $"[t]旅游攻略一[/t][k]关键词一[/k][s]描述一[/s][n]{body}[/n]");
         File.WriteAllText(Path.Combine(Site.Root, dir, "a2.htm"), "[t]美食推荐二[/t][k]关键词二[/k][s]描述二[/s][n]正文二[/n]");
         return web + "list.htm";
     }
@@ -81,6 +82,18 @@ public class CollectTests
             Assert.Contains("入库完毕", admin.Postback("/inadmin/caiji.aspx", "Submit2", Point(list, "0")));
         Assert.Equal("1", Site.Sql($"select count(*) from biaotilvyou where biaoti like '%{first}%' and k5 like '%旅游攻略一' and keti='描述一' and content='正文一'"));
         Assert.Equal("0", Site.Sql($"select count(*) from biaotilvyou where biaoti like '%{second}%'"));
+    }
+
+    [Fact]
+    public void CaijiPreviewsAndCollectsSummariesWithLazyImages()
+    {
+        var admin = Site.Admin();
+        string list = Source(out string first, out _, "正文一<img class=\"lazy\" src=\"load.gif\" data-original=\"a.jpg\" />");
+        var point = Point(list, "0");
+        point["htmlor"] = "采集HTML首页本站摘要";
+        Assert.Contains("正文一</textarea>", admin.Postback("/inadmin/caiji.aspx", "Submit1", point));
+        Assert.Contains("入库完毕", admin.Postback("/inadmin/caiji.aspx", "Submit2", point));
+        Assert.Equal("正文一", Site.Sql($"select content from biaotilvyou where biaoti like '%{first}%'"));
     }
 
     [Fact]
