@@ -62,7 +62,8 @@ public class admin_editapiproduct : System.Web.UI.Page
         {
             for (int apikkp = 1; apikkp <= System.Convert.ToInt32(Publicconfig.apipage); apikkp++)
             {
-                long flen = new System.IO.FileInfo(Server.MapPath("/data/" + classid.SelectedValue.ToString() + "_" + apikkp + ".txt")).Length;
+                System.IO.FileInfo fpage = new System.IO.FileInfo(Server.MapPath("/data/" + classid.SelectedValue.ToString() + "_" + apikkp + ".txt"));
+                long flen = fpage.Exists ? fpage.Length : 0;   //没有这一页的文件就跳过
                 if (flen < 2048)
                 {
                     continue;

@@ -67,15 +67,17 @@ public class ProductTests
         Assert.False(File.Exists(Path.Combine(Site.Root, pic)));
     }
 
+    // An API category other than 1 (src/data holds the page files of category 1).
+    static string ApiClass() => Site.Sql("insert into Api_styleClass(LClassID,Function,LClsaaName,PClassID) select max(1,ifnull(max(LClassID),0))+1,1,'接口分类',0 from Api_styleClass; select last_insert_rowid()");
+
     [Fact]
     public void EditApiProductWritesTheTopAnswerForEachItemId()
     {
-        string id = Site.Sql("insert into Api_styleClass(Function,LClsaaName,PClassID) values (1,'接口分类',0); select last_insert_rowid()");
+        string id = ApiClass();
         string list = "<li><a href=\"http://item.example/1003\">雨伞</a></li>\n<li><a href=\"http://item.example/990001\">无</a></li>\n";
         File.WriteAllText(Path.Combine(Site.Root, "data", id + "_1.txt"), list.PadRight(2048));
-        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_2.txt"), "");
-        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_3.txt"), "");
-        Site.Admin().Postback("/inadmin/editapiproduct.aspx", "Submit1", new() { ["classid"] = id });
+        // The class has no files for its pages 2 and 3.
+        Assert.Contains("生成API文件成功", Site.Admin().Postback("/inadmin/editapiproduct.aspx", "Submit1", new() { ["classid"] = id }));
         Assert.Contains("<title>雨伞</title>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "1003.txt")));
         Assert.Contains("<total_results>0</total_results>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "990001.txt")));
     }
