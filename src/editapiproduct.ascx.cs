@@ -76,7 +76,7 @@ public class admin_editapiproduct : System.Web.UI.Page
                 for (int abyki = 0; abyki <= mclist.Count - 1; abyki++)
                 {
                     abpage++;
-                    string[] appid2 = appid1[apikk - 1].Split(',');
+                    string[] appid2 = appid1[(apikk - 1) % appid1.Length].Split(',');   //key用完后从第一个key重新轮用
                      ITopClient downclient = new DefaultTopClient(Publicconfig.apiurl, appid2.Length == 0 ? "" : appid2[0], appid2[1]);
                      TaobaokeItemsDetailGetRequest downreq = new TaobaokeItemsDetailGetRequest();
                      downreq.Fields = "num_iid,title,picture,promotion_link";

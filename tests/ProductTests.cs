@@ -81,4 +81,16 @@ public class ProductTests
         Assert.Contains("<title>雨伞</title>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "1003.txt")));
         Assert.Contains("<total_results>0</total_results>", File.ReadAllText(Path.Combine(Site.Root, "dataapi", "990001.txt")));
     }
+
+    [Fact]
+    public void EditApiProductGoesOnPastTheItemsOfOneKey()
+    {
+        string id = ApiClass();
+        // One item more than web.config's approle (100) allows for one key of /sqapikey.txt.
+        int first = Random.Shared.Next(1000, 9000) * 1000;
+        File.WriteAllText(Path.Combine(Site.Root, "data", id + "_1.txt"),
+            string.Concat(Enumerable.Range(first + 1, 101).Select(n => $"<li><a href=\"http://item.example/{n}\">物品</a></li>\n")));
+        Assert.Contains("生成API文件成功", Site.Admin().Postback("/inadmin/editapiproduct.aspx", "Submit1", new() { ["classid"] = id }));
+        Assert.True(File.Exists(Path.Combine(Site.Root, "dataapi", (first + 101) + ".txt")));
+    }
 }
