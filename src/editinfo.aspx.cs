@@ -26,7 +26,7 @@ using System.Web.UI.HtmlControls;
 					try
 					{
 						int id=Convert.ToInt32(Clean.Encode(Request.QueryString["id"].ToString()));
-						this.ViewState["url"]=Request.UrlReferrer.ToString();
+						this.ViewState["url"]=(Request.UrlReferrer ?? Request.Url).ToString();
 						
 						Conn.Xiandatadr("SELECT * FROM [bzcms_info] where id="+id+"");
 						while(Conn.dr.Read())

@@ -27,7 +27,7 @@ using System.IO;
 				}	
 				else
 				{
-					this.ViewState["url"]=Request.UrlReferrer.ToString();
+					this.ViewState["url"]=(Request.UrlReferrer ?? Request.Url).ToString();
 					int id=Convert.ToInt32(Clean.Encode(Request.QueryString["id"].ToString()));
 
 					try

@@ -75,6 +75,18 @@ public class ContentTests
     }
 
     [Fact]
+    public void EditinfoOpenedWithoutReferrerFillsFormAndSavesBackToItself()
+    {
+        var admin = Site.Admin();
+        string title = Site.Unique("旧标题");
+        string id = Site.Sql($"insert into bzcms_info(title,classid,text,infotime) values ('{title}',0,'旧正文','2025-03-04'); select last_insert_rowid()");
+        Assert.Contains($"value=\"{title}\"", admin.Text("/inadmin/editinfo.aspx?id=" + id));
+        string saved = admin.Postback("/inadmin/editinfo.aspx?id=" + id, "Submit1", new() { ["infotitle"] = title + "新", ["infotime"] = "2026-01-02" });
+        Assert.Contains("/inadmin/editinfo.aspx?id=" + id, saved);
+        Assert.Equal(title + "新", Site.Sql($"select title from bzcms_info where id={id}"));
+    }
+
+    [Fact]
     public void RightCountsShownMessagesAllAndToday()
     {
         var admin = Site.Admin();

@@ -51,6 +51,14 @@ public class ProductTests
     }
 
     [Fact]
+    public void EditProductOpenedWithoutReferrerSavesBackToItself()
+    {
+        string id = Site.Sql("insert into bzcms_product(name,price) values ('旧商品',1); select last_insert_rowid()");
+        Assert.Contains("/inadmin/editproduct.aspx?id=" + id, Site.Admin().Postback("/inadmin/editproduct.aspx?id=" + id, "Submit1", new() { ["productname"] = "新商品", ["productprice"] = "8.5" }));
+        Assert.Equal("新商品", Site.Sql($"select name from bzcms_product where id={id}"));
+    }
+
+    [Fact]
     public void AdminProductListsPriceAndDateAndDeletesRowWithPicture()
     {
         string pic = Guid.NewGuid().ToString("N") + ".bmp";
