@@ -88,7 +88,7 @@ using System.IO;
 			{
                 string picdir = Path.GetFullPath(Server.MapPath("/uppic/"));
                 string oldpic = Path.GetFullPath(Path.Combine(picdir, Hidden1.Value + ""));
-                if (oldpic.StartsWith(picdir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                if (Hidden1.Value != "" && oldpic.StartsWith(picdir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                 {
                     File.Delete(oldpic);//删除原图片
                 }

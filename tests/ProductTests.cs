@@ -41,6 +41,8 @@ public class ProductTests
     public void EditProductSavesWithAndWithoutPictureAndGoesBack()
     {
         string id = Site.Sql("insert into bzcms_product(name,price) values ('旧商品',1); select last_insert_rowid()");
+        // The folder the page deletes a product's former picture from.
+        Directory.CreateDirectory(Path.Combine(Site.Root, "uppic"));
         var site = Site.Admin();
         site.Referrer = "/inadmin/adminproduct.aspx";
         string back = site.Postback("/inadmin/editproduct.aspx?id=" + id, "Submit1", new() { ["productname"] = "新商品", ["productprice"] = "8.5" });
