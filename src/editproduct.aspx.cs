@@ -86,19 +86,19 @@ using System.IO;
 			}
 			else//有图片
 			{
-                string picdir = Path.GetFullPath(Server.MapPath("/uppic/"));
-                string oldpic = Path.GetFullPath(Path.Combine(picdir, Hidden1.Value + ""));
-                if (Hidden1.Value != "" && oldpic.StartsWith(picdir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
-                {
-                    File.Delete(oldpic);//删除原图片
-                }
-
                 if(Upfile.Upload(productpic,message)=="")
 				{
 					return;
 				}
 				 
 				string picurl = Upfile.Upload(productpic,message);
+
+                string picdir = Path.GetFullPath(Server.MapPath("/uppic/"));
+                string oldpic = Path.GetFullPath(Path.Combine(picdir, Hidden1.Value + ""));
+                if (Hidden1.Value != "" && oldpic.StartsWith(picdir.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+                {
+                    File.Delete(oldpic);//删除原图片
+                }
 
 
 

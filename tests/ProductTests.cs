@@ -53,6 +53,18 @@ public class ProductTests
     }
 
     [Fact]
+    public void EditProductKeepsTheFormerPictureWhenTheNewOneIsRefused()
+    {
+        string pic = Guid.NewGuid().ToString("N") + ".bmp";
+        Directory.CreateDirectory(Path.Combine(Site.Root, "uppic"));
+        File.WriteAllBytes(Path.Combine(Site.Root, "uppic", pic), Bmp(1, 1));
+        string id = Site.Sql($"insert into bzcms_product(name,price,picurl) values ('旧商品',1,'{pic}'); select last_insert_rowid()");
+        // Hidden1 holds the row's picture (the page stops at a hidden string before it fills it).
+        Assert.Contains("无效的图片文件", Site.Admin().Postback("/inadmin/editproduct.aspx?id=" + id, "Submit1", new() { ["Hidden1"] = pic }, new() { ["productpic"] = ("p.bmp", new byte[] { 1, 2, 3 }) }));
+        Assert.True(File.Exists(Path.Combine(Site.Root, "uppic", pic)));
+    }
+
+    [Fact]
     public void EditProductOpenedWithoutReferrerSavesBackToItself()
     {
         string id = Site.Sql("insert into bzcms_product(name,price) values ('旧商品',1); select last_insert_rowid()");
