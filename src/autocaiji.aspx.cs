@@ -151,7 +151,7 @@ public class admin_autocaiji : System.Web.UI.Page
                         int selempty1 = Convert.ToInt32(CmdExist1.ExecuteScalar());
                         if (selempty1 == 0)
                         {
-                            string  Insertimformation = "INSERT INTO Stc_PublicInfo(Infoid,Infoclass,Title,SourceUrl,Copyfrom,Author,Inputer,Content,Smallpicurl, Largepicurl, Hits,Digg,Stampflag,Hasaffix,Tagword,Addtime,Modifytime,Closeornot,Subclass)values('" + _inkey.Replace("'", "''") + stitle.Replace("'", "''") + "','','','" + m[i].Value.Replace("'", "''") + "'," + st_classname + ",'','" + _inkey.Replace("'", "''") + skeywords.Replace("'", "''") + "','" + sdescription.Replace("'", "''") + "','','" + infotext.Replace("'", "''") + "','0','0','','0','','" + stcount.Replace("'", "''") + "','','1','0')";
+                            string  Insertimformation = "INSERT INTO Stc_PublicInfo(Title,Author,Copyfrom,SourceUrl,Infoclass,Infoid,Inputer,Content,Smallpicurl, Largepicurl, Hits,Digg,Stampflag,Hasaffix,Tagword,Addtime,Modifytime,Closeornot,Subclass)values('" + _inkey.Replace("'", "''") + stitle.Replace("'", "''") + "','','','" + m[i].Value.Replace("'", "''") + "'," + st_classname + ",'','" + _inkey.Replace("'", "''") + skeywords.Replace("'", "''") + "','" + sdescription.Replace("'", "''") + "','','" + infotext.Replace("'", "''") + "','0','0','','0','','" + stcount.Replace("'", "''") + "','','1','0')";
                             OleDbCommand Insertinformation1;
                             
                             Insertinformation1 = new OleDbCommand(Insertimformation, StcConn.connmytime);

@@ -106,7 +106,7 @@ public class CollectTests
         var admin = Site.Admin();
         for (int run = 0; run < 2; run++)
             Assert.Equal(System.Net.HttpStatusCode.OK, admin.Get("/inadmin/autocaiji.aspx?id=" + id).StatusCode);
-        Assert.Equal("旅游攻略一|正文一|1", Site.Sql($"select Infoid,Largepicurl,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
+        Assert.Equal("旅游攻略一|0||正文一|1", Site.Sql($"select Title,Infoclass,Copyfrom,Largepicurl,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
         Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where SourceUrl like '%{second}%' or SourceUrl like '%more.htm'"));
     }
 }
