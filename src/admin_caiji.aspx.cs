@@ -123,11 +123,11 @@ public partial class admin_caiji : System.Web.UI.Page
                      _headimg1 = Regex.Replace(_headimg1.Replace("在看|写留言|写留言|在看", "").Replace("点击空白处退出赞赏模式。", ""), "<img([\\s\\S]*?)/>", "");
                      string pattern1 = "<\\/div>";//去除/div标签闭合
                      _headimg1 = Regex.Replace(_headimg1, "" + pattern1 + "", "", RegexOptions.IgnoreCase);
-                     infotext.Text = Regex.Replace(Infolv(_headimg1).Replace("微信号：sample001", "").Replace("高二物理脑洞课", ""), "[{&&}]", "" + _inkey + "");//正文部分
+                     infotext.Text = Regex.Replace(Infolv(_headimg1).Replace("微信号：sample001", "").Replace("高二物理脑洞课", ""), "\\{&&\\}", "" + _inkey + "");//正文部分
                    }
                    else
                    {
-                       infotext.Text = Regex.Replace(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2)), "[{&&}]", "" + _inkey + "");//正文部分
+                       infotext.Text = Regex.Replace(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2)), "\\{&&\\}", "" + _inkey + "");//正文部分
                    }                  
                 }               
               
@@ -192,12 +192,12 @@ public partial class admin_caiji : System.Web.UI.Page
                      _headimg1 = Regex.Replace(_headimg1.Replace("微信号：sample001", "").Replace("点击空白处退出赞赏模式。", ""), "<img([\\s\\S]*?)/>", "");
                      string pattern1 = "<\\/div>";//去除/div标签闭合
                      _headimg1 = Regex.Replace(_headimg1, "" + pattern1 + "", "", RegexOptions.IgnoreCase);
-                     str =Clean.Encode(Regex.Replace(Infolv(_headimg1).Replace("微信号：sample001", "").Replace("高二物理脑洞课", ""), "[{&&}]", "" + _inkey + ""));//正文部分
+                     str =Clean.Encode(Regex.Replace(Infolv(_headimg1).Replace("微信号：sample001", "").Replace("高二物理脑洞课", ""), "\\{&&\\}", "" + _inkey + ""));//正文部分
                     
                    }
                    else
                    {
-                    str = Regex.Replace(Clean.Encode(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2))), "[{&&}]", "" + _inkey + "");//正文部分
+                    str = Regex.Replace(Clean.Encode(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2))), "\\{&&\\}", "" + _inkey + "");//正文部分
                    }   
 
             

@@ -97,6 +97,21 @@ public class CollectTests
     }
 
     [Fact]
+    public void CaijiKeepsAmpersandsAndBracesOfTheText()
+    {
+        var admin = Site.Admin();
+        foreach (string mode in new[] { "采集正文", "采集HTML首页本站摘要" })
+        {
+            string list = Source(out string first, out _, "正文一 A&amp;B {x}");
+            var point = Point(list, "0");
+            point["htmlor"] = mode;
+            Assert.Contains("正文一 A&amp;amp;B {x}</textarea>", admin.Postback("/inadmin/caiji.aspx", "Submit1", point));
+            admin.Postback("/inadmin/caiji.aspx", "Submit2", point);
+            Assert.Equal("正文一 A&amp;B {x}", Site.Sql($"select content from biaotilvyou where biaoti like '%{first}%'"));
+        }
+    }
+
+    [Fact]
     public void AutocaijiStoresArticlesWithKeywordOnce()
     {
         string list = Source(out string first, out string second);
