@@ -96,6 +96,20 @@ public class admin_autocaiji : System.Web.UI.Page
                     string stitle = Infolv(Clean.Encode(Publicconfig1.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)));
                     string skeywords = Infolv(Clean.Encode(Publicconfig1.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2)));
                     string sdescription = Infolv(Clean.Encode(Publicconfig1.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2)));
+                    OleDbCommand CmdImgs = new OleDbCommand("SELECT * FROM Stc_Imgs", StcConn.connmytime);
+                    OleDbDataAdapter adapterImgs = new OleDbDataAdapter();
+                    adapterImgs.SelectCommand = CmdImgs;
+                    DataSet dsImgs = new DataSet();
+                    adapterImgs.Fill(dsImgs, "Stc_Imgs");
+                    if (dsImgs.Tables["Stc_Imgs"].Rows.Count != 0)
+                    {//循环语句
+                        for (int i1 = 0; i1 < dsImgs.Tables["Stc_Imgs"].Rows.Count; i1++)
+                        {//随机函数
+                            Random rndE = new Random();
+                            //值
+                            _inkey = dsImgs.Tables["Stc_Imgs"].Rows[rndE.Next(i1)]["Picurl"].ToString();
+                        }
+                    }
                     //判断采集的方式,如果为整页,否则就是截取,因为模板页就是静态的
 
                     string infotext = "";
@@ -115,7 +129,7 @@ public class admin_autocaiji : System.Web.UI.Page
                         //去除其他HTML标记  
                         string new_ = @"<HTML(.|\n)*?>|<STRONG>|</STRONG>|<B>|</B>|<FONT>|</FONT>|<a(.|\n)*?>|</a>|<DIV>|</DIV>|<SPAN>|</SPAN>|<IFRAME(.|\n)*?>|</IFRAME>";
                         HTML = System.Text.RegularExpressions.Regex.Replace(HTML, new_, "", RegexOptions.IgnoreCase);
-                        infotext = System.Text.RegularExpressions.Regex.Replace(Infolv(HTML).Replace("<&nbsp;a", "<a").Replace("<&nbsp;script", "<script"), "<img src=\"(.|\n)*?>", "<img src=\"" + _inkey + "");
+                        infotext = System.Text.RegularExpressions.Regex.Replace(Infolv(HTML).Replace("<&nbsp;a", "<a").Replace("<&nbsp;script", "<script"), "<img src=\"(.|\n)*?>", "<img src=\"" + _inkey + "\">");
                     }
                     else
                     {
@@ -132,20 +146,6 @@ public class admin_autocaiji : System.Web.UI.Page
                     else
                     {
 
-                        OleDbCommand CmdImgs = new OleDbCommand("SELECT * FROM Stc_Imgs", StcConn.connmytime);
-                        OleDbDataAdapter adapterImgs = new OleDbDataAdapter();
-                        adapterImgs.SelectCommand = CmdImgs;
-                        DataSet dsImgs = new DataSet();
-                        adapterImgs.Fill(dsImgs, "Stc_Imgs");
-                        if (dsImgs.Tables["Stc_Imgs"].Rows.Count != 0)
-                        {//循环语句
-                            for (int i1 = 0; i1 < dsImgs.Tables["Stc_Imgs"].Rows.Count; i1++)
-                            {//随机函数
-                                Random rndE = new Random();
-                                //值
-                                _inkey = dsImgs.Tables["Stc_Imgs"].Rows[rndE.Next(i1)]["Picurl"].ToString();
-                            }
-                        }
                         OleDbCommand CmdExist1 = new OleDbCommand("select count(*) from Stc_PublicInfo where SourceUrl=?", StcConn.connmytime);
                         CmdExist1.Parameters.AddWithValue("@SourceUrl", m[i].Value);
                         int selempty1 = Convert.ToInt32(CmdExist1.ExecuteScalar());

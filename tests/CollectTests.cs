@@ -124,4 +124,20 @@ public class CollectTests
         Assert.Equal("旅游攻略一|0||正文一|1", Site.Sql($"select Title,Infoclass,Copyfrom,Largepicurl,Closeornot from Stc_PublicInfo where SourceUrl='{first}'"));
         Assert.Equal("0", Site.Sql($"select count(*) from Stc_PublicInfo where SourceUrl like '%{second}%' or SourceUrl like '%more.htm'"));
     }
+
+    [Fact]
+    public void AutocaijiPutsAPictureKeyInTheFirstArticleToo()
+    {
+        string list = Source(out string first, out _, "正文一<img src=\"a.jpg\">");
+        string id = Site.Sql("insert into Stc_Collect(Title,Sourceurl,infoclass,bianma,Ts,Te,Ks,Ke,Ss,Se,Ns,Ne,QFilter) " +
+            $"values('旅游','{list}','0','UTF-8','[t]','[/t]','[k]','[/k]','[s]','[/s]','[n]','[/n]',''); select last_insert_rowid();");
+        // No page writes the pictures that stand in for collected ones.
+        Site.Sql("insert into Stc_Imgs(Picurl) values ('/pic/k.jpg')");
+        try
+        {
+            new Site().Get("/inadmin/autocaiji.aspx?id=" + id);
+            Assert.Equal("正文一/pic/k.jpg", Site.Sql($"select Largepicurl from Stc_PublicInfo where SourceUrl='{first}'"));
+        }
+        finally { Site.Sql("delete from Stc_Imgs where Picurl='/pic/k.jpg'"); }
+    }
 }
