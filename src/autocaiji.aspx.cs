@@ -66,9 +66,9 @@ public class admin_autocaiji : System.Web.UI.Page
                       n1.Value = Clean.Decodecai(StcConn.dr["Ns"].ToString()); 
                       n2.Value = Clean.Decodecai(StcConn.dr["Ne"].ToString());                     
                       lv.Value = Clean.Decodecai(StcConn.dr["QFilter"].ToString()).Replace("}}||{{", "|");
-                      StcConn.dr.Close();
-                      StcConn.ConnClosemytime();
                      }
+                    StcConn.dr.Close();
+                    StcConn.ConnClosemytime();
                 }
             }
             catch

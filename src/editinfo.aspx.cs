@@ -38,10 +38,9 @@ using System.Web.UI.HtmlControls;
 							classid.SelectedValue = Conn.dr["classid"].ToString();
 				 			infotext.Text = Clean.Decodeinfo(Conn.dr["text"].ToString());
 							infotime.Value=Convert.ToDateTime(Conn.dr["infotime"].ToString()).ToShortDateString();
-
-							Conn.dr.Close();
-							Conn.ConnClose();
 						}
+						Conn.dr.Close();
+						Conn.ConnClose();
 					}
 					catch
 					{

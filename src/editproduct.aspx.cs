@@ -45,10 +45,9 @@ using System.IO;
 							producturl.Value = Clean.Decode(Conn.dr["url"].ToString());
 							producttext.Text = Clean.Decode(Conn.dr["text"].ToString());
 							Hidden1.Value = Conn.dr["picurl"].ToString();
-
-							Conn.dr.Close();
-							Conn.ConnClose();
 						}
+						Conn.dr.Close();
+						Conn.ConnClose();
 					}
 					catch
 					{
