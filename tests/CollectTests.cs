@@ -135,7 +135,7 @@ public class CollectTests
         Site.Sql("insert into Stc_Imgs(Picurl) values ('/pic/k.jpg')");
         try
         {
-            new Site().Get("/inadmin/autocaiji.aspx?id=" + id);
+            Site.Admin().Get("/inadmin/autocaiji.aspx?id=" + id);
             Assert.Equal("正文一/pic/k.jpg", Site.Sql($"select Largepicurl from Stc_PublicInfo where SourceUrl='{first}'"));
         }
         finally { Site.Sql("delete from Stc_Imgs where Picurl='/pic/k.jpg'"); }
