@@ -85,6 +85,17 @@ public class CollectTests
     }
 
     [Fact]
+    public void CaijiPreviewTakesAnArticleWhoseEndMarkerLiesOnlyBeforeItsStart()
+    {
+        var admin = Site.Admin();
+        string list = Source(out string first, out _);
+        // The description is left open; only a teaser before it holds the end marker.
+        File.WriteAllText(Site.Root + new Uri(first).AbsolutePath, "[/s][t]旅游攻略一[/t][k]关键词一[/k][s]描述一");
+        string preview = admin.Postback("/inadmin/caiji.aspx", "Submit1", Point(list, "0"));
+        Assert.Contains("<textarea name=\"infodescription\" id=\"infodescription\">描述一</textarea>", preview);
+    }
+
+    [Fact]
     public void CaijiPreviewsAndCollectsSummariesWithLazyImages()
     {
         var admin = Site.Admin();
