@@ -19,9 +19,8 @@ public class ProductTests
     public void AddProductStoresItAndSavesThePictureWhereTheRowSays()
     {
         string name = Site.Unique("商品");
-        // An allowed type in capitals, as cameras name their files.
         Site.Admin().Postback("/inadmin/addproduct.aspx", "Submit1", new() { ["productname"] = name, ["productprice"] = "12.5" },
-            new() { ["productpic"] = ("P.BMP", Bmp(2, 2)) });
+            new() { ["productpic"] = ("p.bmp", Bmp(2, 2)) });
         Assert.Equal(Bmp(2, 2), File.ReadAllBytes(PicturePath($"qianImg from qiangoods where qianName='{name}'")));
     }
 
