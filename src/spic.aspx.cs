@@ -42,6 +42,7 @@ public class spic : System.Web.UI.Page
                 System.IO.MemoryStream MStream = new System.IO.MemoryStream();
                 Img.Save(MStream, System.Drawing.Imaging.ImageFormat.Jpeg);
                 Img.Dispose();
+                httpwebrespones.Close();
                 // ClearContent drops any page markup already buffered, so the response holds only
                 // the image bytes.
                 Response.ClearContent();
