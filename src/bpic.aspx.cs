@@ -53,6 +53,7 @@ public class bpic : System.Web.UI.Page
                         System.IO.MemoryStream MStream = new System.IO.MemoryStream();
                         Img.Save(MStream, System.Drawing.Imaging.ImageFormat.Jpeg);
                         Img.Dispose();
+                        httpwebrespones.Close();
                         Response.ClearContent();
                         Response.ContentType = "image/Jpeg";
                         Response.BinaryWrite(MStream.ToArray());
