@@ -24,7 +24,7 @@ public class _404 : System.Web.UI.Page
 
                 // Each entry is appended after the current request host, so entries should be
                 // paths starting with "/".
-                message.Text += "< href='http://" + System.Web.HttpContext.Current.Request.Url.Host + "" + m + "'>";
+                message.Text += "<a href='http://" + System.Web.HttpContext.Current.Request.Url.Host + "" + m + "'>http://" + System.Web.HttpContext.Current.Request.Url.Host + "" + m + "</a><br />";
 
             }
         }

@@ -54,7 +54,8 @@ public class PublicTests
         var site = new Site();
         var missing = site.Get("/no-such-page.aspx");
         Assert.StartsWith("/404.aspx", missing.Headers.Location.OriginalString);
-        Assert.Contains("/html/message.aspx'>", site.Text(missing.Headers.Location.OriginalString));
+        // Each site url is a working link, with its address as text.
+        Assert.Matches("<a href='(http://[^']*/html/message.aspx)'>\\1</a>", site.Text(missing.Headers.Location.OriginalString));
         var thrown = site.Get("/info.aspx");
         Assert.StartsWith("/500.aspx", thrown.Headers.Location.OriginalString);
         Assert.Contains("错误关键字：webmaster@example.com", site.Text(thrown.Headers.Location.OriginalString));
