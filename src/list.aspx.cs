@@ -57,7 +57,7 @@ public partial class list : System.Web.UI.Page
 				fenye.Text += "<div class=\"pagelist\">";
 				for (int i = 1; i <= count; i++)
 				{
-					string lang = "" + Publicconfig.list + "?sid=" + lclassid + "&amp;page=" + i + "" + Publicconfig.url + "";
+					string lang = "<a href=\"" + Publicconfig.list + "?sid=" + lclassid + "&amp;page=" + i + "" + Publicconfig.url + "\"";
 
 					if (i == System.Convert.ToInt32(Request.QueryString["page"]))
 					{
