@@ -59,7 +59,7 @@ public partial class list : System.Web.UI.Page
 				{
 					string lang = "<a href=\"" + Publicconfig.list + "?sid=" + lclassid + "&amp;page=" + i + "" + Publicconfig.url + "\"";
 
-					if (i == System.Convert.ToInt32(Request.QueryString["page"]))
+					if (i == page)
 					{
 						fenye.Text += "<span><strong>" + lang + "><font color=red>" + i + "</font></a></strong></span>";
 					}
