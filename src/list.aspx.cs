@@ -78,11 +78,11 @@ public partial class list : System.Web.UI.Page
 					string sqltext;
 					if (page == 1)
 					{
-						sqltext = "top " + sizie1.ToString() + " * from Api_content where Efield2=" + lclassid + " order by Apiid desc";
+						sqltext = "top " + sizie1.ToString() + " * from Api_content where Apipemit=1 and Efield2=" + lclassid + " order by Apiid desc";
 					}
 					else
 					{
-						sqltext = "top " + sizie1.ToString() + "* from Api_content where Efield2=" + lclassid + " and Apiid < ((select min(Apiid) from (select top " + ((page - 1) * sizie1).ToString() + " Apiid  from Api_content where Efield2=" + lclassid + " order by Apiid Desc) as T) ) order by Apiid desc";
+						sqltext = "top " + sizie1.ToString() + "* from Api_content where Apipemit=1 and Efield2=" + lclassid + " and Apiid < ((select min(Apiid) from (select top " + ((page - 1) * sizie1).ToString() + " Apiid  from Api_content where Apipemit=1 and Efield2=" + lclassid + " order by Apiid Desc) as T) ) order by Apiid desc";
 					}
 					Repeater1.DataSource = data.Xiandatads(sqltext);
 					Repeater1.DataBind();
