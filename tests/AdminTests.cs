@@ -1,12 +1,8 @@
-using System.Security.Cryptography;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
 public class AdminTests
 {
-
-    static string Md5(string text) => Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(text)));
 
     /// <summary>Where a request for <paramref name="path"/> is sent, without the query.</summary>
     static string Redirect(Site site, string path) => site.Get(path).Headers.Location?.OriginalString.Split('?')[0];
@@ -34,7 +30,7 @@ public class AdminTests
         string name = Site.Unique("inst");
         string page = site.Postback("/install.aspx", "Submit1", new() { ["adminuser"] = name, ["adminpass"] = "pw1" }, page: form);
         Assert.Contains("document.location='/inadmin'", page);
-        Assert.Equal(Md5("pw1"), Site.Sql($"select adminpass from quaravio_admin where adminuser='{name}'"));
+        Assert.Equal(Site.Md5("pw1"), Site.Sql($"select adminpass from quaravio_admin where adminuser='{name}'"));
 
         // Once installed, the form stays shut, and posting it as first shown adds nobody.
         Assert.Contains("不符合安装要求", site.Text("/install.aspx"));
@@ -93,7 +89,7 @@ public class AdminTests
         string name = Site.Unique("second");
         AddAdmin(admin, name, "pw3");
         string id = Site.Sql($"select id from [admin] where name='{name}'");
-        Assert.Equal(Md5("pw3"), Site.Sql($"select compet from [admin] where id={id}"));
+        Assert.Equal(Site.Md5("pw3"), Site.Sql($"select compet from [admin] where id={id}"));
         Assert.Contains($"<option value=\"{id}\">{name}</option>", admin.Text("/WebRebateProgram/admin_addadmin.aspx"));
         Assert.Contains("document.location='/inadmin/default.aspx'", LogIn(new Site(), name, "pw3"));
 

@@ -89,9 +89,12 @@ public class Site
         return output.Trim();
     }
 
+    /// <summary>A password hashed as the pages store it (MD5, upper-case hex).</summary>
+    public static string Md5(string text) => Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(text)));
+
     /// <summary>A row of quaravio_admin as install.aspx writes it (install.aspx itself makes only the first).</summary>
     public static void Installed(string name, string pass) =>
-        Sql($"insert into quaravio_admin(adminuser,adminpass,adminmsg) values ('{name}','{Convert.ToHexString(System.Security.Cryptography.MD5.HashData(System.Text.Encoding.UTF8.GetBytes(pass)))}','超级管理员！')");
+        Sql($"insert into quaravio_admin(adminuser,adminpass,adminmsg) values ('{name}','{Md5(pass)}','超级管理员！')");
 
     /// <summary>A client logged in to the admin pages with a fresh administrator.</summary>
     public static Site Admin()
