@@ -18,8 +18,8 @@ namespace WebRebateProgram
         protected HtmlInputSubmit Submit1;
         protected HtmlInputSubmit Submit2;
         protected HtmlForm form1;
-        private Conn Fill = new Conn();
-        private List Files = new List();
+        private Conn conn = new Conn();
+        private List list = new List();
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!Page.IsPostBack)
@@ -30,21 +30,21 @@ namespace WebRebateProgram
                 }
                 else
                 {
-                    Files.Listadmin(ListBox1, "select * from [admin]", "name", "id");
+                    list.Listadmin(ListBox1, "select * from [admin]", "name", "id");
                 }
             }
         }
 
         protected void Submit1_ServerClick(object sender, EventArgs e)
         {
-            string userlename = Clean.Encode(adminuser.Value.ToString());
+            string username = Clean.Encode(adminuser.Value.ToString());
             string password = System.Web.Security.FormsAuthentication.HashPasswordForStoringInConfigFile("" + Clean.Encode(adminpass.Value).ToString() + "", "MD5");
-            Fill.ConnOpen();
-            Fill.comm = new OleDbCommand("insert into [admin](name,compet) values(?,?)", Fill.conn);
-            Fill.comm.Parameters.AddWithValue("@name", userlename);
-            Fill.comm.Parameters.AddWithValue("@compet", password);
-            Fill.comm.ExecuteNonQuery();
-            Fill.ConnClose();
+            conn.ConnOpen();
+            conn.comm = new OleDbCommand("insert into [admin](name,compet) values(?,?)", conn.conn);
+            conn.comm.Parameters.AddWithValue("@name", username);
+            conn.comm.Parameters.AddWithValue("@compet", password);
+            conn.comm.ExecuteNonQuery();
+            conn.ConnClose();
             Jscript.Alert("");
             Jscript.Url("" + Request.Url.AbsoluteUri + "");
         }
@@ -55,8 +55,8 @@ namespace WebRebateProgram
                 Jscript.Url("" + Request.Url.AbsoluteUri + "");
                 return;
             }
-            int file = System.Convert.ToInt32(ListBox1.SelectedValue.ToString());
-            Fill.Cmd("delete from [admin] where id=" + file + "");
+            int id = System.Convert.ToInt32(ListBox1.SelectedValue.ToString());
+            conn.Cmd("delete from [admin] where id=" + id + "");
             Jscript.Alert("ɾɹ");
             Jscript.Url("" + Request.Url.AbsoluteUri + "");
         }

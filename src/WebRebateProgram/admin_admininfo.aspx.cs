@@ -16,7 +16,7 @@ namespace WebRebateProgram
         protected Span fenye;
         protected HtmlInputSubmit Submit2;
         protected HtmlForm form1;
-        private Conn Conas = new Conn();
+        private Conn conn = new Conn();
         protected bool IsChecked = false;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -41,7 +41,7 @@ namespace WebRebateProgram
                         }
                     }
                     string sql = "select * from [info] order by id desc";
-                    int intcount = Conas.Count(sql);
+                    int intcount = conn.Count(sql);
                     int intpagesize = 8;
                     int intpagecount;
                     if (intcount % intpagesize == 0)
@@ -65,7 +65,7 @@ namespace WebRebateProgram
                         {
                             strsql = "select top " + intpagesize.ToString() + "* from [info] where id not in(select top " + ((page - 1) * intpagesize).ToString() + " id from [info] order by id desc) order by id desc";
                         }
-                        Repeater1.DataSource = Conas.Xiandatads(strsql);
+                        Repeater1.DataSource = conn.Xiandatads(strsql);
                         Repeater1.DataBind();
                     }
                 }
@@ -110,7 +110,7 @@ namespace WebRebateProgram
         }
         protected void Submit2_ServerClick(object sender, EventArgs e)
         {
-            Conas.ConnOpen();
+            conn.ConnOpen();
             foreach (RepeaterItem ri in Repeater1.Items)
             {
                 IsChecked = ((HtmlInputCheckBox)ri.FindControl("select")).Checked;
@@ -119,11 +119,11 @@ namespace WebRebateProgram
                 int nn = System.Convert.ToInt32(id.Value.ToString());
                 if (IsChecked)
                 {
-                    Conas.comm = new OleDbCommand("delete from [info] where id=" + nn.ToString() + "", Conas.conn);
-                    Conas.comm.ExecuteNonQuery();
+                    conn.comm = new OleDbCommand("delete from [info] where id=" + nn.ToString() + "", conn.conn);
+                    conn.comm.ExecuteNonQuery();
                 }
             }
-            Conas.ConnClose();
+            conn.ConnClose();
             Jscript.Url("" + Request.Url.AbsoluteUri + "");
         }
     }

@@ -13,7 +13,7 @@ namespace WebRebateProgram
         protected HtmlTextArea TextArea1;
         protected HtmlInputSubmit Submit2;
         protected HtmlForm form1;
-        private Text Vi5 = new Text();
+        private Text text = new Text();
 
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -25,7 +25,7 @@ namespace WebRebateProgram
                 }
                 else
                 {
-                    TextArea1.Value = Vi5.Textpath("/robots.txt");
+                    TextArea1.Value = text.Textpath("/robots.txt");
                 }
             }
         }

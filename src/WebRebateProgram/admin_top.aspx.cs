@@ -9,7 +9,7 @@ namespace WebRebateProgram
 {
     public class admin_top : System.Web.UI.Page
     {
-        private Text Valnf = new Text();
+        private Text text = new Text();
         protected Label username;
         protected ImageButton ImageButton1;
         protected HtmlForm form1;

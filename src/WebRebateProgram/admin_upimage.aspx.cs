@@ -11,8 +11,8 @@ namespace WebRebateProgram
 {
     public class admin_upimage : System.Web.UI.Page
     {
-        private List Vis = new List();
-        private Text Ves = new Text();
+        private List list = new List();
+        private Text text = new Text();
         protected HtmlHead Head1;
         protected HtmlTextArea jscode;
         protected HtmlInputFile File1;
@@ -31,9 +31,9 @@ namespace WebRebateProgram
                 }
                 else
                 {
-                    jscode.Value = Ves.Textpath("./../skin.css").Replace("<", "<");
+                    jscode.Value = text.Textpath("./../skin.css").Replace("<", "<");
 
-                    Vis.Listfile(ListBox1, "./images/");
+                    list.Listfile(ListBox1, "./images/");
                 }
             }
         }
