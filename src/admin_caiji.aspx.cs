@@ -11,9 +11,9 @@ using System.Text.RegularExpressions;
 using System.Collections.Generic;
 public partial class admin_caiji : System.Web.UI.Page
 {
-    List gegw=new List();    //类实例化
-    Publicconfig ggp=new Publicconfig();
-    Conn cda=new Conn();
+    List list=new List();    //类实例化
+    Publicconfig publicconfig=new Publicconfig();
+    Conn conn=new Conn();
     protected string _inkey ="";
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -25,9 +25,9 @@ public partial class admin_caiji : System.Web.UI.Page
                 Jscript.Url("login_1.aspx");
             }else{
             Panel1.Visible=false;
-            gegw.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");          //分类调用
-            gegw.Listkeyword(infokeys,"select id as KeywordID,keywordtitle as Keywordname from [p_keywords]");   //标签表示
-            gegw.Listurl(iurl,"select id as urlClassID,url as urlClassName from [confpic]");   //采集列表
+            list.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");          //分类调用
+            list.Listkeyword(infokeys,"select id as KeywordID,keywordtitle as Keywordname from [p_keywords]");   //标签表示
+            list.Listurl(iurl,"select id as urlClassID,url as urlClassName from [confpic]");   //采集列表
             infotime.Value= Convert.ToDateTime(System.DateTime.Now.ToString()).ToShortDateString();          
             }
         }
@@ -52,8 +52,8 @@ public partial class admin_caiji : System.Web.UI.Page
            string _bianma= Clean.Encode(bianma.SelectedValue.ToString());     //编码
            string _li=Clean.Encode(lv.Value.Replace("|","/r/n").Replace("^",""));//去过滤        
            int pointId = Convert.ToInt32(iurl.SelectedValue);   //采集点
-           cda.ConnOpen();
-           OleDbCommand updateCmd = new OleDbCommand("update confpic set url=?,k3=?,k4=?,t1=?,t2=?,classid=?,k5=?,k6=?,k1=?,k2=?,k7=?,k8=?,k9=? where id=?", cda.conn);
+           conn.ConnOpen();
+           OleDbCommand updateCmd = new OleDbCommand("update confpic set url=?,k3=?,k4=?,t1=?,t2=?,classid=?,k5=?,k6=?,k1=?,k2=?,k7=?,k8=?,k9=? where id=?", conn.conn);
            updateCmd.Parameters.AddWithValue("@url", siteUrl);
            updateCmd.Parameters.AddWithValue("@k3", keywords);
            updateCmd.Parameters.AddWithValue("@k4", _bianma);
@@ -69,23 +69,23 @@ public partial class admin_caiji : System.Web.UI.Page
            updateCmd.Parameters.AddWithValue("@k9", _li);
            updateCmd.Parameters.AddWithValue("@id", pointId);
            updateCmd.ExecuteNonQuery();
-           cda.ConnClose();
+           conn.ConnClose();
            Jscript.Alert("采集点保存成功，请打开第二个选项继续采集！");
            Jscript.Url("" + Request.Url.AbsoluteUri + "");
         }else{
             //自动获取关键词处理//
            string siteUrl = Clean.Encode(url.Value.ToString());  //本站URL
-           webinfo.Value =ggp.getsearchweb(siteUrl,bianma.SelectedValue.ToString());
+           webinfo.Value =publicconfig.getsearchweb(siteUrl,bianma.SelectedValue.ToString());
            string pattern = "<td width=\"80%\" align=\"left\" valign=\"middle\">(.|\\n)*?<\\/td>";
            Regex listRegex = new Regex(pattern, RegexOptions.IgnoreCase);  //分割信息saixuan
            MatchCollection matches = listRegex.Matches(webinfo.Value);        //数组
-           cda.ConnOpen();
-           OleDbCommand cmd = new OleDbCommand("select top 1 k5 from confpic where k5 != '' order by id desc", cda.conn);
+           conn.ConnOpen();
+           OleDbCommand cmd = new OleDbCommand("select top 1 k5 from confpic where k5 != '' order by id desc", conn.conn);
            OleDbDataAdapter adapter = new OleDbDataAdapter();
            adapter.SelectCommand = cmd;             //表连接
            DataSet ds = new DataSet();      //建立一个DataSet结果集
            adapter.Fill(ds, "biaoti");            //"biaoti" //DATAAPDATER数据适配器
-           cda.ConnClose();           
+           conn.ConnClose();           
            
 
            if(ds.Tables["biaoti"].Rows.Count != 0)
@@ -105,13 +105,13 @@ public partial class admin_caiji : System.Web.UI.Page
 
             if(p==1){
                 //循环获取内容
-                   idinfo.Value = ggp.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
-                   infotitle.Value = _inkey + Infolv(ggp.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)); //文章标题
-                   infokeywords.Value = Infolv(ggp.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2));   //关键词获取
-                   infodescription.Value = Infolv(ggp.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2));   //描述
+                   idinfo.Value = publicconfig.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
+                   infotitle.Value = _inkey + Infolv(publicconfig.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)); //文章标题
+                   infokeywords.Value = Infolv(publicconfig.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2));   //关键词获取
+                   infodescription.Value = Infolv(publicconfig.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2));   //描述
                    if (htmlor.SelectedValue == "采集HTML首页本站摘要")
                    {
-                    string _headimg1 = ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2); //获取内容并转换
+                    string _headimg1 = publicconfig.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2); //获取内容并转换
                     Regex heeImg=new Regex("<img class=\"lazy\"([\\s\\S]*?)/>");//替换有问题的IMG格式
                      MatchCollection yulanimg = heeImg.Matches(_headimg1);  //创建匹配集合
                      foreach (Match MyItem in yulanimg)    //将匹配引用抛出
@@ -127,7 +127,7 @@ public partial class admin_caiji : System.Web.UI.Page
                    }
                    else
                    {
-                       infotext.Text = Regex.Replace(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2)), "\\{&&\\}", "" + _inkey + "");//正文部分
+                       infotext.Text = Regex.Replace(Infolv(publicconfig.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2)), "\\{&&\\}", "" + _inkey + "");//正文部分
                    }                  
                 }               
               
@@ -141,9 +141,9 @@ public partial class admin_caiji : System.Web.UI.Page
     //采集并入库采集_
     protected void Submit2_ServerClick(object sender, EventArgs e)
     {      
-        cda.ConnOpen();  //打开数据库
+        conn.ConnOpen();  //打开数据库
         string siteUrl = Clean.Encode(url.Value.ToString());  //本站URL
-        webinfo.Value =ggp.getsearchweb(siteUrl,bianma.SelectedValue.ToString());
+        webinfo.Value =publicconfig.getsearchweb(siteUrl,bianma.SelectedValue.ToString());
         string pattern = "<td width=\"80%\" align=\"left\" valign=\"middle\">(.|\\n)*?<\\/td>";
         Regex listRegex = new Regex(pattern, RegexOptions.IgnoreCase);  //分割信息saixuan
         MatchCollection matches = listRegex.Matches(webinfo.Value);        //数组
@@ -156,7 +156,7 @@ public partial class admin_caiji : System.Web.UI.Page
             }else
            { 
 
-            OleDbCommand cmd = new OleDbCommand("select top 1 * from biaotilvyou where k5 != '' order by id desc", cda.conn);
+            OleDbCommand cmd = new OleDbCommand("select top 1 * from biaotilvyou where k5 != '' order by id desc", conn.conn);
             OleDbDataAdapter adapter = new OleDbDataAdapter();
             adapter.SelectCommand = cmd;             //表连接
             DataSet ds = new DataSet();      //建立一个DataSet结果集
@@ -173,14 +173,14 @@ public partial class admin_caiji : System.Web.UI.Page
              }
 
             //循环获取内容
-            idinfo.Value = ggp.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
-            string _title = Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)));////文章标题  
-            string _keywords=Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2)));    //关键词获取
-            string _description=Infolv(Clean.Encode(ggp.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2)));  //描述截获
+            idinfo.Value = publicconfig.getsearchweb(Regex.Match(matches[p].Value, "href=\"(.+?)\"").Groups[1].Value,bianma.SelectedValue.ToString());
+            string _title = Infolv(Clean.Encode(publicconfig.GetContent(idinfo.Value, "" + t1.Value + "", "" + t2.Value + "", 2)));////文章标题  
+            string _keywords=Infolv(Clean.Encode(publicconfig.GetContent(idinfo.Value, "" + k1.Value + "", "" + k2.Value + "", 2)));    //关键词获取
+            string _description=Infolv(Clean.Encode(publicconfig.GetContent(idinfo.Value, "" + s1.Value + "", "" + s2.Value + "", 2)));  //描述截获
             string str = "";
             if (htmlor.SelectedValue == "采集HTML首页本站摘要")
                 {
-                    string _headimg1 = ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2); //获取内容并转换
+                    string _headimg1 = publicconfig.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2); //获取内容并转换
                     Regex heeImg=new Regex("<img class=\"lazy\"([\\s\\S]*?)/>");//替换有问题的IMG格式
                      MatchCollection yulanimg = heeImg.Matches(_headimg1);  //创建匹配集合
                      foreach (Match MyItem in yulanimg)    //将匹配引用抛出
@@ -197,7 +197,7 @@ public partial class admin_caiji : System.Web.UI.Page
                    }
                    else
                    {
-                    str = Regex.Replace(Clean.Encode(Infolv(ggp.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2))), "\\{&&\\}", "" + _inkey + "");//正文部分
+                    str = Regex.Replace(Clean.Encode(Infolv(publicconfig.GetContent(idinfo.Value, "" + n1.Value + "", "" + n2.Value + "", 2))), "\\{&&\\}", "" + _inkey + "");//正文部分
                    }   
 
             
@@ -220,12 +220,12 @@ public partial class admin_caiji : System.Web.UI.Page
             }
             else
             {
-               OleDbCommand countCmd = new OleDbCommand("select count(*) from biaotilvyou where biaoti=?", cda.conn);
+               OleDbCommand countCmd = new OleDbCommand("select count(*) from biaotilvyou where biaoti=?", conn.conn);
                countCmd.Parameters.AddWithValue("@biaoti", matches[p].Value);
                int existCount = Convert.ToInt32(countCmd.ExecuteScalar());
                if (existCount ==0)
                 {
-                OleDbCommand insertCmd = new OleDbCommand("Insert into biaotilvyou(k5,biaoti,lanmu,ico,keti,content,bgtime) values(?,?,?,?,?,?,?)", cda.conn);//插入数据库        
+                OleDbCommand insertCmd = new OleDbCommand("Insert into biaotilvyou(k5,biaoti,lanmu,ico,keti,content,bgtime) values(?,?,?,?,?,?,?)", conn.conn);//插入数据库        
                 insertCmd.Parameters.AddWithValue("@k5", _inkey + _title);
                 insertCmd.Parameters.AddWithValue("@biaoti", matches[p].Value);
                 insertCmd.Parameters.AddWithValue("@lanmu", iClassId.ToString());
@@ -244,7 +244,7 @@ public partial class admin_caiji : System.Web.UI.Page
             }
 
         }//for结束
-        cda.conn.Close();   //关闭数据库   
+        conn.conn.Close();   //关闭数据库   
         Jscript.Alert("入库完毕！");
         Jscript.Url("" + Request.Url.AbsoluteUri + "");
     }        
@@ -256,31 +256,31 @@ public partial class admin_caiji : System.Web.UI.Page
 
       try
       {
-         cda.Xiandatadr("SELECT * FROM confpic where ID=" + iD + "");     //找到采集点
-         while (cda.dr.Read())
+         conn.Xiandatadr("SELECT * FROM confpic where ID=" + iD + "");     //找到采集点
+         while (conn.dr.Read())
          {
-            ikeywords.Value = Clean.Decodecai(cda.dr["k3"].ToString());  //采集关键词
-            url.Value = Clean.Decodecai(cda.dr["url"].ToString());       //本站URL
-            classid.SelectedValue = Clean.Decodecai(cda.dr["classid"].ToString()); //分类
-            bianma.SelectedValue = Clean.Decodecai(cda.dr["k4"].ToString()); //编码
-            t1.Value = Clean.Decodecai(cda.dr["t1"].ToString());       //文章标题开始
-            t2.Value = Clean.Decodecai(cda.dr["t2"].ToString());       //文章标题结束
-            k1.Value = Clean.Decodecai(cda.dr["k5"].ToString());       //关键词开始
-            k2.Value = Clean.Decodecai(cda.dr["k6"].ToString());       //关键词结束
-            s1.Value = Clean.Decodecai(cda.dr["k1"].ToString());       //描述开始
-            s2.Value = Clean.Decodecai(cda.dr["k2"].ToString());       //描述结束
-            n1.Value = Clean.Decodecai(cda.dr["k7"].ToString());       //头部开始
-            n2.Value = Clean.Decodecai(cda.dr["k8"].ToString());       //头部结束
-            lv.Value = Clean.Decodecai(cda.dr["k9"].ToString()).Replace("/r/n","|");   //过滤         
+            ikeywords.Value = Clean.Decodecai(conn.dr["k3"].ToString());  //采集关键词
+            url.Value = Clean.Decodecai(conn.dr["url"].ToString());       //本站URL
+            classid.SelectedValue = Clean.Decodecai(conn.dr["classid"].ToString()); //分类
+            bianma.SelectedValue = Clean.Decodecai(conn.dr["k4"].ToString()); //编码
+            t1.Value = Clean.Decodecai(conn.dr["t1"].ToString());       //文章标题开始
+            t2.Value = Clean.Decodecai(conn.dr["t2"].ToString());       //文章标题结束
+            k1.Value = Clean.Decodecai(conn.dr["k5"].ToString());       //关键词开始
+            k2.Value = Clean.Decodecai(conn.dr["k6"].ToString());       //关键词结束
+            s1.Value = Clean.Decodecai(conn.dr["k1"].ToString());       //描述开始
+            s2.Value = Clean.Decodecai(conn.dr["k2"].ToString());       //描述结束
+            n1.Value = Clean.Decodecai(conn.dr["k7"].ToString());       //头部开始
+            n2.Value = Clean.Decodecai(conn.dr["k8"].ToString());       //头部结束
+            lv.Value = Clean.Decodecai(conn.dr["k9"].ToString()).Replace("/r/n","|");   //过滤         
             
           }
-         cda.dr.Close();
-         cda.ConnClose();
+         conn.dr.Close();
+         conn.ConnClose();
       }
       catch
       {
-          cda.dr.Close();           // 关闭对象
-          cda.ConnClose();          //关闭数据库
+          conn.dr.Close();           // 关闭对象
+          conn.ConnClose();          //关闭数据库
       }
     }
 

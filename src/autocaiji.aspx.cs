@@ -32,7 +32,7 @@ public class admin_autocaiji : System.Web.UI.Page
     protected HtmlInputHidden idinfo;
     protected HtmlForm form1;
 
-    List m_SortedList1 = new List();
+    List list = new List();
     Publicconfig Publicconfig1 = new Publicconfig();
     Conn StcConn = new Conn();
     protected string _inkey = "";
@@ -49,7 +49,7 @@ public class admin_autocaiji : System.Web.UI.Page
                 if (Request.QueryString["id"] != null) 
                 {
                    
-                    m_SortedList1.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
+                    list.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
                    StcConn.Xiandatadrmytime("select * from Stc_Collect Where id=" + Convert.ToInt32(Request.QueryString["id"]) + "");
                     while (StcConn.dr.Read())
                      {

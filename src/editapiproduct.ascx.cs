@@ -24,7 +24,7 @@ public class admin_editapiproduct : System.Web.UI.Page
 
     Conn sq = new Conn();
 
-    Text smm = new Text();
+    Text text = new Text();
 
     List clist = new List();
 
@@ -69,7 +69,7 @@ public class admin_editapiproduct : System.Web.UI.Page
                     continue;
                 }
 
-                string slsql = smm.Textpath("/data/" + classid.SelectedValue + "_" + apikkp + ".txt");
+                string slsql = text.Textpath("/data/" + classid.SelectedValue + "_" + apikkp + ".txt");
                 string checkforumlist = "(?<=\\/)\\d+";
                 Regex regexlist = new Regex(checkforumlist, RegexOptions.IgnoreCase);
                 MatchCollection mclist = regexlist.Matches(slsql);

@@ -12,13 +12,13 @@ public class ascx_list : System.Web.UI.UserControl
 
     Conn Conn1 = new Conn();
   
-    Text StcCnnB = new Text();
+    Text text = new Text();
    
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!IsPostBack)
         {
-            fenlei.Text = StcCnnB.Textpath(ResolveUrl("../" + Skin.skin + "/ascx/list.htm")).Replace("/../", "" + Skin.skin + "");
+            fenlei.Text = text.Textpath(ResolveUrl("../" + Skin.skin + "/ascx/list.htm")).Replace("/../", "" + Skin.skin + "");
 
             Conn1.ConnOpen();
             OleDbCommand cmd = new OleDbCommand("select * from Stc_PublicInfo where closeornot=1 order by Id desc", Conn1.conn);
