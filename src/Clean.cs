@@ -36,15 +36,15 @@ public class Clean
     {
         Text text = new Text();
         // The mapping file holds pairs separated by '|', each pair written as "a→b". Every pair
-        // must contain '→', or strArray2[1] throws IndexOutOfRangeException. A trailing '|' does
+        // must contain '→', or pair[1] throws IndexOutOfRangeException. A trailing '|' does
         // the same, because it yields an empty entry.
-        string[] strArray = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26668)).Split(new char[] { '|' });
-        for (int index = 0; index <= (strArray.Length - 1); index++)
+        string[] pairs = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26668)).Split(new char[] { '|' });
+        for (int index = 0; index <= (pairs.Length - 1); index++)
         {
-            string[] strArray2 = strArray[index].Split(new char[] { '→' });
+            string[] pair = pairs[index].Split(new char[] { '→' });
             // Reverses the mapping: the right side goes back to the left. Pairs are applied in
             // file order, so a later pair can rewrite text produced by an earlier one.
-            str = str.Replace(strArray2[1], strArray2[0]);
+            str = str.Replace(pair[1], pair[0]);
         }
         return str;
     }
@@ -55,12 +55,12 @@ public class Clean
         Text text = new Text();
         // Uses a different mapping file than the decoder. The two are inverses only if the files
         // hold mirrored pairs.
-        string[] strArray = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26618)).Split(new char[] { '|' });
-        for (int index = 0; index <= (strArray.Length - 1); index++)
+        string[] pairs = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26618)).Split(new char[] { '|' });
+        for (int index = 0; index <= (pairs.Length - 1); index++)
         {
-            string[] strArray2 = strArray[index].Split(new char[] { '→' });
+            string[] pair = pairs[index].Split(new char[] { '→' });
             // Forward direction, left side to right side.
-            str = str.Replace(strArray2[0], strArray2[1]);
+            str = str.Replace(pair[0], pair[1]);
         }
         return str;
     }
@@ -110,12 +110,12 @@ public class Clean
         }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27064)].Rows.Count > 0)
         {
-            for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27208)].Rows.Count; num++)
+            for (int row = 0; row < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27208)].Rows.Count; row++)
             {
-                // Each row supplies keyword, title and url, with a fixed target. num 1 links only
+                // Each row supplies keyword, title and url, with a fixed target. maxLinks 1 links only
                 // the first eligible hit per keyword. Rows run in query order, so a later keyword
                 // can match text inside a link made earlier.
-                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27076)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27088)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27116)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27128)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27156)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27168)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27192), 1);
+                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27076)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27088)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27116)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27128)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27156)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27168)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27192), 1);
             }
         }
         Regex regex = new Regex(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27220), RegexOptions.IgnoreCase);
@@ -124,10 +124,9 @@ public class Clean
         // every occurrence of that match's value. Two identical matches therefore all receive the
         // first index, and later ones find nothing left to replace. Each replacement embeds id and
         // the match number, for example id 12 and match 0.
-        for (int num3 = 0; num3 < matchs.Count; num3++)
+        for (int matchIndex = 0; matchIndex < matchs.Count; matchIndex++)
         {
-            // num3 is the match position in the collection, starting at 0.
-            str = str.Replace(matchs[num3].Value, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27434) + id + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27476) + num3 + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27482));
+            str = str.Replace(matchs[matchIndex].Value, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27434) + id + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27476) + matchIndex + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27482));
         }
         return str;
     }
@@ -144,12 +143,12 @@ public class Clean
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26776), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26792));
         str = Regex.Replace(str, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26798), "");
         Text text = new Text();
-        string[] strArray = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26816)).Split(new char[] { '|' });
+        string[] pairs = text.Textpath(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26816)).Split(new char[] { '|' });
         // Same "a→b" pair format as the id mapping; a malformed pair throws.
-        for (int index = 0; index <= (strArray.Length - 1); index++)
+        for (int index = 0; index <= (pairs.Length - 1); index++)
         {
-            string[] strArray2 = strArray[index].Split(new char[] { '→' });
-            str = str.Replace(strArray2[0], strArray2[1]);
+            string[] pair = pairs[index].Split(new char[] { '→' });
+            str = str.Replace(pair[0], pair[1]);
         }
         return str;
     }
@@ -183,11 +182,11 @@ public class Clean
         }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28036)].Rows.Count > 0)
         {
-            for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28180)].Rows.Count; num++)
+            for (int row = 0; row < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28180)].Rows.Count; row++)
             {
-                // num 1 caps each keyword at one link per call, so calling this twice on the same
+                // maxLinks 1 caps each keyword at one link per call, so calling this twice on the same
                 // text can add a second link.
-                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28048)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28060)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28088)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28100)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28128)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28140)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28164), 1);
+                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28048)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28060)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28088)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28100)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28128)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28140)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28164), 1);
             }
         }
         return str;
@@ -251,9 +250,9 @@ public class Clean
         }
         if (dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28908)].Rows.Count > 0)
         {
-            for (int num = 0; num < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29052)].Rows.Count; num++)
+            for (int row = 0; row < dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29052)].Rows.Count; row++)
             {
-                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28920)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28932)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28960)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28972)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29000)].Rows[num][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29012)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29036), 1);
+                str = GetInnertLink(str, dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28920)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28932)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28960)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28972)].ToString(), dataSet.Tables[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29000)].Rows[row][nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29012)].ToString(), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29036), 1);
             }
         }
         return str;
@@ -324,13 +323,13 @@ public class Clean
     }
 
     /// <summary>
-    /// Wraps keyword hits in htmlcode with a link built from url, title and target, at most num
-    /// times; num 0 means no cap, since it becomes htmlcode.Length. Matching is case-insensitive,
+    /// Wraps keyword hits in htmlcode with a link built from url, title and target, at most maxLinks
+    /// times; maxLinks 0 means no cap, since it becomes htmlcode.Length. Matching is case-insensitive,
     /// but the wrapped text keeps its original casing because strFix is cut from htmlcode, not from
     /// the lowered copy.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public static string GetInnertLink(string htmlcode, string keyword, string title, string url, string target, int num)
+    public static string GetInnertLink(string htmlcode, string keyword, string title, string url, string target, int maxLinks)
     {
         // str is a lowered mirror of htmlcode, used only for searching. Every edit to htmlcode
         // must be followed by re-lowering it, or later indexes found in str point at the wrong
@@ -339,51 +338,51 @@ public class Clean
         string strFix = "";
         int index = 0;
         int startindex = 0;
-        int num2 = 0;
-        int num3 = 0;
-        int num4 = 0;
-        if (num == 0)
+        int linkCount = 0;
+        int closeIndex = 0;
+        int openIndex = 0;
+        if (maxLinks == 0)
         {
-            num = htmlcode.Length;
+            maxLinks = htmlcode.Length;
         }
-        // The loop ends once num links are made or startindex passes the end. Every branch either
+        // The loop ends once maxLinks links are made or startindex passes the end. Every branch either
         // inserts a link or moves startindex forward, so the loop cannot spin on the same hit.
-        while ((startindex <= str.Length) && (num2 < num))
+        while ((startindex <= str.Length) && (linkCount < maxLinks))
         {
             if (str.IndexOf(keyword.ToLower(), startindex) > -1)
             {
                 // The same IndexOf runs twice, once as the test and once here. An empty keyword is
-                // found at every position, so each pass would insert a link there until num runs
+                // found at every position, so each pass would insert a link there until maxLinks runs
                 // out.
                 index = str.IndexOf(keyword.ToLower(), startindex);
-                num4 = index;
+                openIndex = index;
                 // Walks backward from the hit, skipping marker matches whose next character equals
                 // the second literal, to find the nearest relevant opening marker. The search
-                // count is num4 - startindex, so it never looks back past the current search
+                // count is openIndex - startindex, so it never looks back past the current search
                 // window.
                 do
                 {
                     // Nothing lies before a hit at the start of the window.
-                    num4 = num4 > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29726), num4 - 1, num4 - startindex) : -1;
+                    openIndex = openIndex > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29726), openIndex - 1, openIndex - startindex) : -1;
                 }
-                while ((num4 != -1) && (str.Substring(num4 + 1, 1) == nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29732)));
+                while ((openIndex != -1) && (str.Substring(openIndex + 1, 1) == nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29732)));
                 // Finds the nearest closing marker before the hit within the same window.
                 // Comparing the two positions below decides whether the hit sits inside an open
                 // construct; if the opener is later than the closer, the hit is skipped.
-                num3 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29738), index - 1, index - startindex) : -1;
+                closeIndex = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29738), index - 1, index - startindex) : -1;
                 // Also true when both searches return -1, so a hit with no markers before it in
                 // the window takes this branch.
-                if (num4 <= num3)
+                if (openIndex <= closeIndex)
                 {
-                    num4 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29744), index - 1, index - startindex) : -1;
+                    openIndex = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29744), index - 1, index - startindex) : -1;
                     // A marker just before the hit whose next character differs from the literal
                     // leads to a further check. Otherwise the code falls through to the
                     // closing-marker test.
-                    if ((num4 != -1) && (str.Substring(num4 + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29750)))
+                    if ((openIndex != -1) && (str.Substring(openIndex + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29750)))
                     {
-                        // Near the end of the text, fewer than three characters after num4 + 3
+                        // Near the end of the text, fewer than three characters after openIndex + 3
                         // count as different.
-                        if ((str.Substring(num4 + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29756)) && (str.Length < num4 + 6 || str.Substring(num4 + 3, 3) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29762)))
+                        if ((str.Substring(openIndex + 1, 1) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29756)) && (str.Length < openIndex + 6 || str.Substring(openIndex + 3, 3) != nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29762)))
                         {
                             strFix = htmlcode.Substring(index, keyword.Length);
                             htmlcode = htmlcode.Remove(index, keyword.Length);
@@ -397,7 +396,7 @@ public class Clean
                             // changing the literal without this offset makes the next pass search
                             // inside the new link.
                             startindex = htmlcode.IndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29862), index) + 4;
-                            num2++;
+                            linkCount++;
                         }
                         else
                         {
@@ -406,7 +405,7 @@ public class Clean
                             startindex = index + keyword.Length;
                         }
                     }
-                    else if ((num3 = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29874), index - 1, index - startindex) : -1) != -1)
+                    else if ((closeIndex = index > startindex ? str.LastIndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29874), index - 1, index - startindex) : -1) != -1)
                     {
                         // Checks two characters after the first '<' at or after startindex, not
                         // the one nearest the hit. If there is no '<', IndexOf gives -1 and the
@@ -420,7 +419,7 @@ public class Clean
                             // Same resume rule as the first branch: +4 must match the suffix
                             // length.
                             startindex = htmlcode.IndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29978), index) + 4;
-                            num2++;
+                            linkCount++;
                         }
                         else
                         {
@@ -436,7 +435,7 @@ public class Clean
                         htmlcode = htmlcode.Insert(index, nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29990) + url + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(30012) + title + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(30034) + target + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(30058) + strFix + nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(30066));
                         str = htmlcode.ToLower();
                         startindex = htmlcode.IndexOf(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(30078), index) + 4;
-                        num2++;
+                        linkCount++;
                     }
                 }
                 else
@@ -461,11 +460,11 @@ public class Clean
         // found anywhere in output, in any letter case, fails the check. An empty entry is found
         // in every string, so a stray '|' makes every input fail.
         string connectionString = ConfigurationManager.ConnectionStrings[nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29704)].ConnectionString.ToString();
-        string[] strArray = connectionString.Split(new char[] { '|' });
-        for (int i = 0; i < strArray.Length; i++)
+        string[] terms = connectionString.Split(new char[] { '|' });
+        for (int i = 0; i < terms.Length; i++)
         {
             // The first hit returns at once; later terms are not checked.
-            if (output.IndexOf(strArray[i], StringComparison.OrdinalIgnoreCase) > -1)
+            if (output.IndexOf(terms[i], StringComparison.OrdinalIgnoreCase) > -1)
             {
                 return false;
             }
