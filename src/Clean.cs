@@ -2,27 +2,23 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 
 public class Clean
 {
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Api(string str)
     {
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiDecode(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(0x67f2), "");
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiEncode(string str)
     {
         // Uses the server's URL encoding; ApiDecode is not its inverse, since it only strips one
@@ -31,7 +27,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiidDecode(string str)
     {
         Text text = new Text();
@@ -49,7 +44,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiidEncode(string str)
     {
         Text text = new Text();
@@ -65,7 +59,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiPic(string str)
     {
         // Puts the value in Application state, which every request and user shares, then hands off
@@ -83,7 +76,6 @@ public class Clean
     /// regex matches per article id. The keyword step must run before the regex step, so links it
     /// inserts are visible to the regex.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiText(string str, string id)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26896), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(26912));
@@ -131,7 +123,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string ApiTitle(string str)
     {
         // Fixed pair replacements run first; then the regex strips matches; then the title mapping
@@ -153,7 +144,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Decode(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27824), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27838));
@@ -192,7 +182,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Decodecai(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28528), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28542));
@@ -205,7 +194,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Decodehtml(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29468), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(29480));
@@ -223,7 +211,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Decodeinfo(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28696), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28710));
@@ -258,7 +245,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Encode(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27500), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(27506));
@@ -287,7 +273,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Encodecai(string str)
     {
         str = str.Replace(nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28192), nmGAF3ZJFUKQ6R63AX.x69BM7kP2bYE6ZbxbY.kLb2MfDRE(28198));
@@ -314,7 +299,6 @@ public class Clean
         return str;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetCookid(string str)
     {
         // Decodes using a named encoding rather than the request default, so a cookie written in
@@ -328,7 +312,6 @@ public class Clean
     /// but the wrapped text keeps its original casing because strFix is cut from htmlcode, not from
     /// the lowered copy.
     /// </summary>
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string GetInnertLink(string htmlcode, string keyword, string title, string url, string target, int maxLinks)
     {
         // str is a lowered mirror of htmlcode, used only for searching. Every edit to htmlcode
@@ -453,7 +436,6 @@ public class Clean
         return htmlcode;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static bool CheckInputStrIsSafe(string output)
     {
         // The blacklist is read from a connection-string entry and split on '|'. Any listed term
@@ -472,7 +454,6 @@ public class Clean
         return true;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public bool Role(string strthis)
     {
         Publicconfig publicconfig = new Publicconfig();
@@ -483,7 +464,6 @@ public class Clean
         return false;
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public static string Rssinfo(string str)
     {
         // Substitutions run first, then deletions, then two final substitutions. The final two see
