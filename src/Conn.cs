@@ -67,8 +67,7 @@ public class Conn
         try
         {
             comm = new OleDbCommand(strcmd, conn);
-            string atrrk = Convert.ToString(comm.ExecuteScalar());
-            return atrrk;
+            return Convert.ToString(comm.ExecuteScalar());
         }
         finally
         {
@@ -82,8 +81,7 @@ public class Conn
         try
         {
             comm = new OleDbCommand(strcmd, conn);
-            Int32 s = Convert.ToInt32(comm.ExecuteScalar());
-            return s;
+            return Convert.ToInt32(comm.ExecuteScalar());
         }
         finally
         {
@@ -165,10 +163,8 @@ public class Conn
     public void yan1(Label label1)
     {
         Random random1 = new Random();
-        string sj1 = random1.Next(1, 50).ToString();
-        int i1 = Convert.ToInt32(sj1.ToString());
-        string sj2 = random1.Next(1, 50).ToString();
-        int i2 = Convert.ToInt32(sj2.ToString());
+        int i1 = random1.Next(1, 50);
+        int i2 = random1.Next(1, 50);
         int i3 = i1 + i2;
         // 答案只留在服务器端的会话里
         HttpContext.Current.Session["yanzheng"] = "" + i3 + "";

@@ -31,7 +31,7 @@ public class admin_addinfo : System.Web.UI.Page
             {
                 list.Listclass(classid, "select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");
             }
-            infotime.Value = Convert.ToDateTime(DateTime.Now.ToString()).ToShortDateString();
+            infotime.Value = DateTime.Now.ToShortDateString();
         }
     }
     protected void Submit1_ServerClick(object sender, EventArgs e)

@@ -43,9 +43,8 @@ public partial class admin_addproduct : System.Web.UI.Page
         else
         {
             string productpic1 = upfile.Upload(productpic,message);
-            string productpic2 = productpic1;
-            productpic.PostedFile.SaveAs(HttpContext.Current.Server.MapPath(productpic2));
-            conn.Cmd("insert into qiangoods (qianName,qianWho,qianCount,qianMonery,qianSum,Quanurl,Tiemoney,qianBz,qianImg,qianRq) values ('"+ productname1 + "','"+ username1 + "','"+ userhot1 + "','"+ productprice1 + "','"+ productsum1 + "','"+ shopurl1 + "','"+ producturl1 + "','"+ producttext1 + "','"+ productpic2 + "',now)");
+            productpic.PostedFile.SaveAs(HttpContext.Current.Server.MapPath(productpic1));
+            conn.Cmd("insert into qiangoods (qianName,qianWho,qianCount,qianMonery,qianSum,Quanurl,Tiemoney,qianBz,qianImg,qianRq) values ('"+ productname1 + "','"+ username1 + "','"+ userhot1 + "','"+ productprice1 + "','"+ productsum1 + "','"+ shopurl1 + "','"+ producturl1 + "','"+ producttext1 + "','"+ productpic1 + "',now)");
             Jscript.Alert("添加成功！");
             Jscript.Url("" + Request.Url.AbsoluteUri + "");
         }

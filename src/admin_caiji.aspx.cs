@@ -28,7 +28,7 @@ public partial class admin_caiji : System.Web.UI.Page
             list.Listclass(classid,"select ChannelID,classname as ChannelName from [bzcms_class] where classtype='info'");          //分类调用
             list.Listkeyword(infokeys,"select id as KeywordID,keywordtitle as Keywordname from [p_keywords]");   //标签表示
             list.Listurl(iurl,"select id as urlClassID,url as urlClassName from [confpic]");   //采集列表
-            infotime.Value= Convert.ToDateTime(System.DateTime.Now.ToString()).ToShortDateString();          
+            infotime.Value= System.DateTime.Now.ToShortDateString();          
             }
         }
     }

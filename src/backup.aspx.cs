@@ -30,8 +30,7 @@ public partial class admin_backup : System.Web.UI.Page
         try
         {
             Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.ClassesRoot.OpenSubKey(@"WinRAR.ZIP\shell\cmd\command", false);
-            object obj = rk.GetValue("");
-            string path = obj.ToString();
+            string path = rk.GetValue("").ToString();
             rk.Close();
             path = path.Substring(1, path.Length - 7);
 
@@ -62,7 +61,7 @@ public partial class admin_backup : System.Web.UI.Page
     protected void Submit3_ServerClick(object sender, EventArgs e)
     {
         Response.ContentType = "application/x-zip-compressed";
-        Response.AddHeader("Content-Disposition", "attachment;filename=QianNiu_Backup_" + Convert.ToDateTime(DateTime.Now.ToString()).ToShortDateString() + ".rar");
+        Response.AddHeader("Content-Disposition", "attachment;filename=QianNiu_Backup_" + DateTime.Now.ToShortDateString() + ".rar");
         string path = Server.MapPath("../Backup/bak.rar");
         Response.TransmitFile(path);
         Response.End();

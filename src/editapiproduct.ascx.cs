@@ -60,7 +60,7 @@ public class admin_editapiproduct : System.Web.UI.Page
         string[] appid1 = appid.Split('|');
         for (int apikk = 1; apikk <= appid1.Length; apikk++)
         {
-            for (int apikkp = 1; apikkp <= System.Convert.ToInt32(Publicconfig.apipage); apikkp++)
+            for (int apikkp = 1; apikkp <= Publicconfig.apipage; apikkp++)
             {
                 System.IO.FileInfo fpage = new System.IO.FileInfo(Server.MapPath("/data/" + classid.SelectedValue.ToString() + "_" + apikkp + ".txt"));
                 long flen = fpage.Exists ? fpage.Length : 0;   //没有这一页的文件就跳过
@@ -83,7 +83,7 @@ public class admin_editapiproduct : System.Web.UI.Page
                      downreq.NumIids = mclist[abyki].ToString();
                      downreq.Pid = Publicconfig.pid;
                      var downsb = downclient.Execute(downreq);
-                     if (abpage / apikk == System.Convert.ToInt32(Publicconfig.approle))
+                     if (abpage / apikk == Publicconfig.approle)
                      {
                          isdodo = false;
                          //生成api文件

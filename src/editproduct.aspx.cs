@@ -102,11 +102,10 @@ using System.IO;
 
 
 
-				string lujin=picurl;
 
 
 
-                productpic.PostedFile.SaveAs(System.Web.HttpContext.Current.Server.MapPath(lujin));
+                productpic.PostedFile.SaveAs(System.Web.HttpContext.Current.Server.MapPath(picurl));
 
 				Conn.Cmd("update bzcms_product set "+
 					"name='"+productname2+"' ,"+
@@ -117,7 +116,7 @@ using System.IO;
 					"shopurl='"+shopurl2+"' ,"+
 					"url='"+producturl2+"' ,"+
 					"text='"+producttext2+"' ,"+
-					"picurl='"+lujin+"'  where id="+id+""+"");
+					"picurl='"+picurl+"'  where id="+id+""+"");
 			}
 
 			Response.Redirect(this.ViewState["url"].ToString());

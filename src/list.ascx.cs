@@ -36,12 +36,7 @@ public class ascx_list : System.Web.UI.UserControl
                 for (int i = 0; i < ds.Tables["Stc_PublicInfo"].Rows.Count; i++)
                 {
 
-                    Span NewsTitle = newtitle;
-
-                    string NewsTitletest = NewsTitle.Text;
-                    string[] notes = { NewsTitletest, "<LI><a href=\"http://", System.Web.HttpContext.Current.Request.Url.Host, "/", Publicconfig.news, "/", ds.Tables["Stc_PublicInfo"].Rows[i]["Id"].ToString(), "", Publicconfig.url, "\">", Clean.ApiTitle(ds.Tables["Stc_PublicInfo"].Rows[i]["Title"].ToString()), "</a></LI>" };
-
-                    NewsTitle.Text = string.Concat(notes);
+                    newtitle.Text += "<LI><a href=\"http://" + System.Web.HttpContext.Current.Request.Url.Host + "/" + Publicconfig.news + "/" + ds.Tables["Stc_PublicInfo"].Rows[i]["Id"].ToString() + "" + Publicconfig.url + "\">" + Clean.ApiTitle(ds.Tables["Stc_PublicInfo"].Rows[i]["Title"].ToString()) + "</a></LI>";
 
                 }
                 newtitle.Text += "</marquee>";
@@ -66,12 +61,7 @@ public class ascx_list : System.Web.UI.UserControl
                 for (int i = 0; i < ds1.Tables["Stc_PublicInfo"].Rows.Count; i++)
                 {
 
-                    Span NewsTitle = hottitle;
-
-                    string NewsTitletest = NewsTitle.Text;
-                    string[] notes = { NewsTitletest, "<LI><a href=\"http://", System.Web.HttpContext.Current.Request.Url.Host, "/", Publicconfig.news, "/", ds1.Tables["Stc_PublicInfo"].Rows[i]["Id"].ToString(), "", Publicconfig.url, "\">", Clean.ApiTitle(ds1.Tables["Stc_PublicInfo"].Rows[i]["Title"].ToString()), "</a></LI>" };
-
-                    NewsTitle.Text = string.Concat(notes);
+                    hottitle.Text += "<LI><a href=\"http://" + System.Web.HttpContext.Current.Request.Url.Host + "/" + Publicconfig.news + "/" + ds1.Tables["Stc_PublicInfo"].Rows[i]["Id"].ToString() + "" + Publicconfig.url + "\">" + Clean.ApiTitle(ds1.Tables["Stc_PublicInfo"].Rows[i]["Title"].ToString()) + "</a></LI>";
 
                 }
                 hottitle.Text += "</marquee>";

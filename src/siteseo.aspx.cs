@@ -106,7 +106,7 @@ public partial class admin_siteseo : System.Web.UI.Page
         xml.Append("</url>\r\n");
 
         //api分页商品
-        for (int j = 1; j <= Convert.ToInt32(Publicconfig.apipage); j++)
+        for (int j = 1; j <= Publicconfig.apipage; j++)
         {
             //获取文件的大小
             if (new System.IO.FileInfo(Server.MapPath("/"+Publicconfig.listproduct + j +".aspx")).Length >= 2048)
@@ -130,7 +130,7 @@ public partial class admin_siteseo : System.Web.UI.Page
             xml.Append("<loc>http://" + Request.ServerVariables["SERVER_NAME"] + Publicconfig.listproduct + ds2.Tables[0].Rows[j]["id"].ToString() + "" + Publicconfig.url + "</loc>\r\n");
             xml.Append("<lastmod>" + DateTime.Now.ToString("yyyy-MM-dd") + "</lastmod>\r\n");
             xml.Append("</url>\r\n");
-            for (int i = 1; i <= Convert.ToInt32(Publicconfig.apipage); i++)
+            for (int i = 1; i <= Publicconfig.apipage; i++)
             {
                 //获取文件的大小
                 if (new System.IO.FileInfo(Server.MapPath("/"+Publicconfig.listproduct + ds2.Tables[0].Rows[j]["id"].ToString() + "_" + i +".aspx")).Length >= 2048)
@@ -153,7 +153,7 @@ public partial class admin_siteseo : System.Web.UI.Page
         {
             FileInfo fi = new FileInfo(filepath);
             DateTime dt = Convert.ToDateTime(fi.LastWriteTime.ToString());
-            if (Convert.ToDateTime(DateTime.Now).Subtract(dt).Days <= 15)
+            if (DateTime.Now.Subtract(dt).Days <= 15)
             {
                 xml.Append("<url>\r\n");
                 xml.Append("<loc>http://" + Request.ServerVariables["SERVER_NAME"] + Publicconfig.product + Clean.ApiidEncode(filepath.Substring(filepath.LastIndexOf("\\") + 1).Replace(".aspx", "").Replace(Publicconfig.url,"")) +"" +  Publicconfig.url + "</loc>\r\n");
