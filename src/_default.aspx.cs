@@ -44,8 +44,8 @@ public class _default : System.Web.UI.Page
             {
                 // The pageid must convert to an integer after Clean.Encode, or Convert.ToInt32
                 // throws before any page data loads.
-                int abc = System.Convert.ToInt32(Clean.Encode(Request.QueryString["pageid"]));
-                apixml.DataFile = "cache/api/api2_"+abc+".dat"; //调用接口文件
+                int pageid = System.Convert.ToInt32(Clean.Encode(Request.QueryString["pageid"]));
+                apixml.DataFile = "cache/api/api2_"+pageid+".dat"; //调用接口文件
             }
 
 
@@ -54,7 +54,7 @@ public class _default : System.Web.UI.Page
 
             // Loops over every page file from 1 to apipage, so the cost grows with the configured
             // page count.
-            for (int i = 1; i <= System.Convert.ToInt32(Publicconfig.apipage); i++)  //该段计算所有的文件。。。特别大时会浪费时间。
+            for (int i = 1; i <= Publicconfig.apipage; i++)  //该段计算所有的文件。。。特别大时会浪费时间。
             {
 
                 System.IO.FileInfo file = new System.IO.FileInfo(Server.MapPath("cache/api/api2_" + i + ".dat"));

@@ -63,24 +63,24 @@ public partial class admin_url : System.Web.UI.Page
         XmlDocument xmlDoc = new XmlDocument();
 
         xmlDoc.Load(xmlFile);
-        XmlNodeList j = xmlDoc.DocumentElement.SelectNodes("*");
-        foreach (XmlElement j1 in j)
+        XmlNodeList nodes = xmlDoc.DocumentElement.SelectNodes("*");
+        foreach (XmlElement node in nodes)
         {
-            if (j1.Name.ToLower() == "add")
+            if (node.Name.ToLower() == "add")
             {
-                XmlNodeList k = j1.SelectNodes("add");
-                if (k.Count > 0)
+                XmlNodeList settings = node.SelectNodes("add");
+                if (settings.Count > 0)
                 {
                     
-                    foreach (XmlElement k1 in k)
+                    foreach (XmlElement setting in settings)
                     {
-                        string j2 = k1.Attributes["key"].InnerXml;
+                        string key = setting.Attributes["key"].InnerXml;
 
-                        switch (j2)
+                        switch (key)
                         {
                             case "url":
                                 {
-                                    k1.Attributes["value"].Value = url.Value;
+                                    setting.Attributes["value"].Value = url.Value;
                                     break;
 
                                 }
@@ -88,38 +88,38 @@ public partial class admin_url : System.Web.UI.Page
 
                             case "list":
                                 {
-                                    k1.Attributes["value"].Value = this.list.Value;
+                                    setting.Attributes["value"].Value = this.list.Value;
                                     break;
 
                                 }
                             case "news":
                                 {
-                                    k1.Attributes["value"].Value = news.Value;
+                                    setting.Attributes["value"].Value = news.Value;
                                     break;
 
                                 }
 
                             case "listproduct":
                                 {
-                                    k1.Attributes["value"].Value = this.listproduct.Value;
+                                    setting.Attributes["value"].Value = this.listproduct.Value;
                                     break;
 
                                 }
                             case "product":
                                 {
-                                    k1.Attributes["value"].Value = this.product.Value;
+                                    setting.Attributes["value"].Value = this.product.Value;
                                     break;
 
                                 }
                             case "outshop":
                                 {
-                                    k1.Attributes["value"].Value = this.outshop.Value;
+                                    setting.Attributes["value"].Value = this.outshop.Value;
                                     break;
 
                                 }
                             case "outproduct":
                                 {
-                                    k1.Attributes["value"].Value = this.outproduct.Value;
+                                    setting.Attributes["value"].Value = this.outproduct.Value;
                                     break;
 
                                 }
