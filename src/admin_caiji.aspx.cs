@@ -292,7 +292,7 @@ public partial class admin_caiji : System.Web.UI.Page
         {
         }else{       //替换^符号，使取不重复//     
         lv.Value=lv.Value.Replace("^","").Replace("\r\n","");
-        string[] s1 = lv.Value.Split('|'); foreach (string val in s1) {str = str.Replace(Clean.Decodecai(val), "");}
+        string[] words = lv.Value.Split('|'); foreach (string val in words) {str = str.Replace(Clean.Decodecai(val), "");}
         }
         return str;
     }

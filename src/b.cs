@@ -30,8 +30,7 @@ public Upfile()
         // Folders are per year and month without zero padding, e.g. /uploadfile/2024/3/.
         if (!Directory.Exists(Server.MapPath("/uploadfile/" + DateTime.Now.Year + "/" + DateTime.Now.Month + "/")))
         {
-            HttpServerUtility ser = HttpContext.Current.Server;
-            Directory.CreateDirectory(ser.MapPath("/uploadfile/" + DateTime.Now.Year + "/" + DateTime.Now.Month + "/"));
+            Directory.CreateDirectory(Server.MapPath("/uploadfile/" + DateTime.Now.Year + "/" + DateTime.Now.Month + "/"));
         }
         System.Random rand = new Random();
         // The name is a 14-digit timestamp plus a random 1 to 199. Two uploads in the same second
